@@ -107,7 +107,7 @@ namespace BaseLibrary
             byte[] result = new byte[bytelength];
             for (int i = 0, j = 0; i < bytelength; i++, j += 2)
             {
-                result[i] = (byte)((decodeLookup[literal[j]] << 4) | (decodeLookup[literal[j + 1]]));
+                result[i] = (byte)((FromHex(literal[j]) << 4) | (FromHex(literal[j + 1])));
             }
             return result;
         }

@@ -40,7 +40,7 @@ namespace BaseLibrary
             stream.Write(Position);
             stream.Write(RawLength);
             stream.Write(CookedLength);
-            stream.Write(Hash);
+            StreamExtensions.Write(stream, Hash);
             bool namedPage = PageName != null;
             stream.Write(namedPage);
             if (namedPage)

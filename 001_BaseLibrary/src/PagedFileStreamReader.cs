@@ -256,7 +256,8 @@ namespace BaseLibrary
                         pageList.Add(newInfo);
                         if (newInfo.PageName != null)
                             namedPages.Add(newInfo.PageName, newInfo);
-                        rawLength += newInfo.RawLength;
+                        else
+                            rawLength += newInfo.RawLength;
                         pageReferences.Add(null);
                     }
                     int bookMarkCount = (int)fileStream.ReadInt32Stream();
@@ -409,6 +410,8 @@ namespace BaseLibrary
                 PagedFileStreamPageInfo newPageInfo = pageList[bookMark.PageIndex];
                 memoryStream = ReadPage(newPageInfo);
                 currentPageIndex = bookMark.PageIndex;
+                currentPage = newPageInfo;
+                rawPositionOffset = pageList.Take(currentPageIndex).Where(p => p.PageName == null).Sum(p => (long)p.RawLength);
             }
             memoryStream.Position = bookMark.Position;
         }

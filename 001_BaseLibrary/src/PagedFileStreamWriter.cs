@@ -180,7 +180,7 @@ namespace BaseLibrary
             try
             {
                 var p = Path.GetDirectoryName(fileName);
-                if (p != null)
+                if (!string.IsNullOrEmpty(p))
                     Directory.CreateDirectory(p);
                 fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 state = PagedFileStreamWriterState.Open;
@@ -310,7 +310,7 @@ namespace BaseLibrary
         /// Disposes the resources used by this instance.
         /// </summary>
         /// <param name="disposing"></param>
-        protected virtual void Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (!this.disposed)
             {
