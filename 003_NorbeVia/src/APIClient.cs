@@ -30,12 +30,17 @@ namespace NorbeVia
 
         /// <summary>
         /// Read on every request, so changing bDevMode takes effect on the next call without
-        /// rebuilding the client.
+        /// rebuilding the client. The NORBEVIA_SERVER_URL environment variable, when set, takes the
+        /// place of both addresses.
         /// </summary>
         private string ServerURL
         { 
             get
             {
+                string sServerSetting = Environment.GetEnvironmentVariable("NORBEVIA_SERVER_URL");
+                if (!string.IsNullOrEmpty(sServerSetting))
+                    return sServerSetting;
+
                 if (bDevMode)
                     return serverURLDEV;
                 else
