@@ -21,10 +21,11 @@ namespace GardeRen
         public static BaseFont       ihelvetica= BaseFont.CreateFont("Helvetica-Oblique", "Cp1252", false);
         public static BaseFont       bhelvetica = BaseFont.CreateFont("Helvetica-Bold", "Cp1252", false);
         /// <summary>
-        /// Arial is embedded and read from this path when the class is first used, so the file must
-        /// exist then; the other fonts are standard PDF fonts and are not embedded.
+        /// Arial is embedded and read from this path when the class is first used, else its metric twin
+        /// Liberation Sans (fonts-liberation), so one must exist then; the other fonts are standard PDF
+        /// fonts and are not embedded.
         /// </summary>
-        public static BaseFont       arial    = BaseFont.CreateFont("C:\\Windows\\Fonts\\Arial.ttf", "Cp1252", true);
+        public static BaseFont       arial    = BaseFont.CreateFont(File.Exists("C:\\Windows\\Fonts\\Arial.ttf") ? "C:\\Windows\\Fonts\\Arial.ttf" : "/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf", "Cp1252", true);
         public static PdfSpotColor   Black    = new PdfSpotColor("Black", 0, BaseColor.Black);
         public static PdfSpotColor   Gray     = new PdfSpotColor("Gray", 0, BaseColor.LightGray);
         public static PdfSpotColor   Red      = new PdfSpotColor("Red", 0, BaseColor.Red);
@@ -266,8 +267,7 @@ namespace GardeRen
     /// </summary>
         public static void printJPEG(float x, float y, String filepath)
         {
-            System.Drawing.Image im = System.Drawing.Image.FromFile(filepath);
-            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(im, ImageFormat.Jpeg);
+            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(filepath);
             // The image is placed by its lower-left corner, so y + 1 sets its bottom edge one row
             // below the text baseline row y.
             logo.SetAbsolutePosition((float)((linewidth * 5) / 2 - 3.6f + x * linewidth), docsize.Height - (y + 1) * lineheight);
@@ -276,8 +276,7 @@ namespace GardeRen
 
         public static void printBMP(float x, float y, String filepath)
         {
-            System.Drawing.Image im = System.Drawing.Image.FromFile(filepath);
-            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(im, ImageFormat.Bmp);
+            iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(filepath);
             logo.SetAbsolutePosition((float)((linewidth * 5) / 2 - 3.6f + x * linewidth), docsize.Height - (y + 1) * lineheight);
             cb.AddImage(logo);
         }
@@ -322,13 +321,13 @@ namespace GardeRen
             sLast = "";
             sMiddle = "";
             sSuffix = "";
-            if (i != 0)                                              // looks for first names
+            if (i != -1)                                             // looks for first names
             {
-                sFirst = Left(sName, i - 1);
+                sFirst = Left(sName, i);
                 sName = Mid(sName, i);
                 sName = sName.TrimStart();
                 // A single character followed by a space is taken as a middle initial.
-                if (Mid(sName, 2, 1) == " ")                        // if a MI is detected via the presence of a space
+                if (Mid(sName, 1, 1) == " ")                        // if a MI is detected via the presence of a space
                 {
                     sMiddle = Left(sName, 1);
                     sLast = Mid(sName, 2);
@@ -341,10 +340,10 @@ namespace GardeRen
                 }
                 // Any text after a space in the remaining last name is treated as a suffix.
                 i = sLast.IndexOf(' ');                             // looks for last name suffixes (e.g. JR, SR, II, etc)
-                if (i != 0)
+                if (i != -1)
                 {
                     sSuffix = Mid(sLast, i).TrimStart();
-                    sLast = Left(sLast, i - 1);
+                    sLast = Left(sLast, i);
                 }
             }
             else sFirst = sName;

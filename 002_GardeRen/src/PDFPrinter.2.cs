@@ -6,7 +6,6 @@ using iTextSharp.text.pdf;
 using Image = System.Drawing.Image;
 using Rectangle = iTextSharp.text.Rectangle;
 using System.Text.RegularExpressions;
-using Bookmark = iTextSharp.text.Bookmark;
 using Font = System.Drawing.Font;
 
 #nullable disable
@@ -351,7 +350,7 @@ namespace GardeRen
                 // NN-NNNNNNN layout, e.g. 123456789 becomes 12-3456789.
                 if (spacing == 0 && gap == 0 && num.Length == 9)
                 {
-                    printText(x, y, num.Substring(0, 2) + "-" + num.Substring(2, 6), var);
+                    printText(x, y, num.Substring(0, 2) + "-" + num.Substring(2, 7), var);
                 }
                 // Boxed layout: the first two digits sit in boxes 0 and 1, and the remaining seven
                 // are pushed right by gap to clear the hyphen on the form. Both spacing and gap
@@ -487,7 +486,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText((float)2, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
+                    printText(2, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     // startSupportDoc resets lineiterator to 6 and redraws the frame, so the

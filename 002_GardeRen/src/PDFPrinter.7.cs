@@ -394,7 +394,7 @@ namespace GardeRen
             printText(  1, ((divider5 + divider6) / 2), lineiterator + 0.25f, one);
             printText(  1, ((divider5 + divider6) / 2), 1 + lineiterator + 0.25f, two);
             // The last title is centred between divider6 and 77.
-            stringBreak(title7, divider6, divider7, out one, out two);
+            stringBreak(title7, divider6, 77, out one, out two);
             printText(  1, ((divider6 + 77) / 2), lineiterator + 0.25f, one);
             printText(  1, ((divider6 + 77) / 2), 1 + lineiterator + 0.25f, two);
 

@@ -426,8 +426,9 @@ namespace GardeRen
         }
 
         /// <summary>
-        /// In fillAll mode the label is padded with X to length and drawn, e.g. ("SSN", 5) shows
-        /// "SSNXX". This branch ignores text, and it throws if var is null.
+        /// In fillAll mode the label, or fillAllStr outside the preview, is padded with X to length
+        /// and drawn, e.g. ("SSN", 5) shows "SSNXX". This branch ignores text, and in the preview it
+        /// throws if var is null.
         /// </summary>
         public static void printText(float x, float y, string text, string var, int length)
         {
@@ -435,7 +436,7 @@ namespace GardeRen
             if (fillAll)
             {
                 if (!fillAllPreview)
-                    text = fillAllStr;
+                    var = fillAllStr;
                 // Taking care of lengths that are too short
                 if (var.Length < length)
                     var = var.PadRight(length, 'X');
@@ -481,7 +482,7 @@ namespace GardeRen
                 if (testing)
                     text = var.PadRight(length, 'X');
                 else
-                    text = new string("1234567890" + "1234567890" + "1234567890" + "1234567890").Substring(length);
+                    text = new string("1234567890" + "1234567890" + "1234567890" + "1234567890").Substring(0, length);
                 cb.ShowTextAligned(Element.ALIGN_LEFT, Left(text, length), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
             }
             else if (testing)
@@ -665,7 +666,7 @@ namespace GardeRen
                     return;
                 }
                 if (bParens && num < 0)
-                    cb.ShowTextAligned(Element.ALIGN_RIGHT, "(" + string.Format("{0:" + sFormat + "}", num) + ").", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
+                    cb.ShowTextAligned(Element.ALIGN_RIGHT, "(" + string.Format("{0:" + sFormat + "}", -num) + ").", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
 
                 else
                     cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:" + sFormat + "}", num) + ".", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
@@ -690,7 +691,7 @@ namespace GardeRen
                 }
 
                 if (bParens && num < 0)
-                    cb.ShowTextAligned(Element.ALIGN_RIGHT, "(" + string.Format("{0:###########0}", num) + ").", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
+                    cb.ShowTextAligned(Element.ALIGN_RIGHT, "(" + string.Format("{0:###########0}", -num) + ").", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
 
                 else
                     cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:###########0}", num) + ".", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
@@ -714,7 +715,7 @@ namespace GardeRen
                     return;
                 }
                 if (bParens && num < 0)
-                    cb.ShowTextAligned(Element.ALIGN_RIGHT, "(" + string.Format("{0:" + sFormat + "}", num) + ").", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
+                    cb.ShowTextAligned(Element.ALIGN_RIGHT, "(" + string.Format("{0:" + sFormat + "}", -num) + ").", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
                 else if (num == 0)
                     cb.ShowTextAligned(Element.ALIGN_RIGHT, "0.00", linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
                 else

@@ -718,8 +718,8 @@ namespace GardeRen
             string s;
 
             // Collects characters after the last space or comma: "John Smith" gives "Smith", but
-            // "Smith, John" gives "John". Index 0 is never read.
-            for (int i = SelnerelUtilExtensions.Length(sName) - 1; i > 0; i--)
+            // "Smith, John" gives "John".
+            for (int i = SelnerelUtilExtensions.Length(sName) - 1; i >= 0; i--)
             {
                 s = sName.Substring(i, 1);
                 if ((s == " ") || (s == ","))
@@ -1078,7 +1078,7 @@ namespace GardeRen
             string sLast = "";
             string s;
 
-            for (int i = SelnerelUtilExtensions.Length(sName) - 1; i > 0; i--)
+            for (int i = SelnerelUtilExtensions.Length(sName) - 1; i >= 0; i--)
             {
                 s = sName.Substring(i, 1);
                 if ((s == " ") || (s == ","))
@@ -1420,14 +1420,14 @@ namespace GardeRen
 
                     if (iSpaceLocation > 0)
                     {
-                        string sFirstName = Left(sName, (iSpaceLocation - 1));
-                        string s = Mid(sName, iSpaceLocation);
+                        string sFirstName = Left(sName, iSpaceLocation);
+                        string s = Mid(sName, iSpaceLocation + 1);
                         //Get the middle initial, if used.
                         int iMiddleInitial = s.IndexOf(" ");
                         string sMiddleInitial;
                         string sLastName;
 
-                        if (iMiddleInitial == 2)
+                        if (iMiddleInitial == 1)
                         {
                             sMiddleInitial = Left(s, 1);
                             sLastName = Mid(s, 2);
@@ -1944,7 +1944,7 @@ namespace GardeRen
                     break;
                 case 3:
                     iH = SelnerelUtilExtensions.Left(c, 1).ToInt();
-                    iT = SelnerelUtilExtensions.Mid(c, 2, 1).ToInt();
+                    iT = SelnerelUtilExtensions.Mid(c, 1, 1).ToInt();
                     break;
                 default:
                     iH = 0;
@@ -2110,7 +2110,7 @@ namespace GardeRen
                     name = "Thirty";
                     break;
                 case 40:
-                    name = "Fourty";
+                    name = "Forty";
                     break;
                 case 50:
                     name = "Fifty";
