@@ -113,6 +113,40 @@ namespace VelneDor.Controls
 		}
 	}
 
+	/// <summary>
+	/// Override flag to the input's text colour: red with an override, black without, as
+	/// MouseFreeObject colours HasOverride.
+	/// </summary>
+	public class MFOverrideForegroundConverter : ConverterMarkupExtension<MFOverrideForegroundConverter>
+	{
+		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return (bool)value ? Brushes.Red : Brushes.Black;
+		}
+
+		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			throw new NotImplementedException();
+		}
+	}
+
+	/// <summary>
+	/// Override flag to the input's background. As in MouseFreeObject, only the text colour marks
+	/// an override, so the input keeps its white background either way.
+	/// </summary>
+	public class MFOverrideBackgroundConverter : ConverterMarkupExtension<MFOverrideBackgroundConverter>
+	{
+		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return Brushes.White;
+		}
+
+		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			throw new NotImplementedException();
+		}
+	}
+
 	public class StretchToStar : ConverterMarkupExtension<StretchToStar>
 	{
 		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
