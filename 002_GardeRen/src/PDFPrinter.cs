@@ -26,10 +26,11 @@ namespace GardeRen
         /// </summary>
         public static float lineheight = (float)11.7;
         /// <summary>
-        /// Width in points of one grid column. With it, grid column x lands at 26.4 + 12x points
-        /// from the left edge, so x = 10 gives 146.4.
+        /// Width in points of one grid column, one 12 point Courier character. With it, grid column x
+        /// lands at 14.4 + 7.2x points from the left edge, so x = 10 gives 86.4 and the 82 columns of
+        /// printGrid span a Letter page.
         /// </summary>
-        public static float linewidth = (float)12.00;
+        public static float linewidth = (float)7.2;
         /// <summary>
         /// When true, the print methods draw the var label instead of the real value, so field
         /// names can be checked against the form layout.

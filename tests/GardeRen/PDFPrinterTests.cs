@@ -99,6 +99,8 @@ namespace Tests.GardeRen
                 foreach (string s in new[] { "JOHN Q PUBLIC", "XXX-XX-6789", "WAGE STATEMENT", "Wages", "Payer", "Amount", "ACME CORPW-21,234", "Total1,234" })
                     Assert.Contains(s, text);
                 Assert.DoesNotContain("IDLE INC", text);
+                // The amounts, ending at column 76.5, stay on the Letter page.
+                Assert.InRange(pdf.GetPage(1).GetWords().Max(w => w.BoundingBox.Right), 500, 612);
             }
         }
 
@@ -140,9 +142,9 @@ namespace Tests.GardeRen
                 var images = pdf.GetPage(1).GetImages().OrderBy(i => i.BoundingBox.Left).ToList();
                 Assert.Equal(2, images.Count);
                 Assert.All(images, i => Assert.Equal(4, i.WidthInSamples));
-                // Column x starts at 26.4 + 12x points; the bottom edge is row y + 1.
-                Assert.Equal(86.4, images[0].BoundingBox.Left, 1);
-                Assert.Equal(266.4, images[1].BoundingBox.Left, 1);
+                // Column x starts at 14.4 + 7.2x points; the bottom edge is row y + 1.
+                Assert.Equal(50.4, images[0].BoundingBox.Left, 1);
+                Assert.Equal(158.4, images[1].BoundingBox.Left, 1);
                 Assert.Equal(792 - 11 * 11.7, images[0].BoundingBox.Bottom, 1);
             }
         }
