@@ -370,6 +370,8 @@ namespace BaseLibrary
                 valid = false;
             currentPage = null;
             currentPageIndex = -1;
+            memoryStream = new MemoryStream();
+            rawPositionOffset = 0;
             return valid;
         }
         /// <summary>

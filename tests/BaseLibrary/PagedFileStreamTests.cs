@@ -60,13 +60,19 @@ namespace Tests.BaseLibrary
                 Assert.Equal(data.Skip(100000).Take(500000), ReadExactly(reader, 500000));
                 Assert.Equal(600000, reader.Position);
 
+                // CheckHash part way rewinds the reader to its opened state.
+                Assert.True(reader.CheckHash());
+                Assert.Equal(0, reader.Position);
+                Assert.Equal(data, ReadExactly(reader, data.Length));
+                Assert.Equal(0, reader.Read(buffer, 0, buffer.Length));
+                Assert.Equal(data.Length, reader.Position);
+
                 reader.GotoBookMark("after");
                 Assert.Equal(700000, reader.Position);
                 Assert.Equal(data.Skip(700000), ReadExactly(reader, 100000));
                 Assert.Equal(800000, reader.Position);
 
                 Assert.False(reader.TryGotoBookMark("missing"));
-                Assert.True(reader.CheckHash());
             }
         }
 
