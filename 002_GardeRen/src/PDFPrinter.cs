@@ -824,8 +824,7 @@ namespace GardeRen
         }
 
         /// <summary>
-        /// The float is widened to double before formatting. In fillAll mode the text
-        /// fillAllFloatFormat itself is drawn, not a formatted number.
+        /// In fillAll mode the text fillAllFloatFormat itself is drawn, not a formatted number.
         /// </summary>
         public static void printFloat(float x, float y, float num, string format, string var)
         {
@@ -841,7 +840,7 @@ namespace GardeRen
             }
             else if (!testing)
             {
-                double dnum = num;
+                float dnum = num;
                 if (!(num == 0))
                     cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:" + format + "}", dnum), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
             }

@@ -1749,7 +1749,7 @@ namespace GardeRen
         /// </summary>
         public static double Round(decimal Input, int DecicimalPlaces = 0)
         {
-            return Math.Round(Input.ToDouble(), DecicimalPlaces, MidpointRounding.AwayFromZero);
+            return Math.Round(Input, DecicimalPlaces, MidpointRounding.AwayFromZero).ToDouble();
         }
 
         public static double Round(float Input, int DecicimalPlaces = 0)
@@ -1984,9 +1984,8 @@ namespace GardeRen
             }
             //
             sReturn = sHundred + sTens + sOnes;
-            // The separator is appended even when the group's words are empty. Above Billion, no
-            // scale word is added.
-            switch (iMult)
+            // An all-zero group adds nothing. Above Billion, no scale word is added.
+            switch (sReturn == "" ? 0 : iMult)
             {
                 case 1:
                     sReturn = sReturn + " Thousand, ";
@@ -2203,9 +2202,9 @@ namespace GardeRen
                     }
                     if (!isDone)
                     {
-                        // The top group and the remainder are worded separately. When one of them
-                        // is exactly "0", the scale word is omitted.
-                        if (Number.Substring(0, pos) != "0" && Number.Substring(pos) != "0")
+                        // The top group and the remainder are worded separately. When the top group
+                        // is all zeros or the remainder is exactly "0", the scale word is omitted.
+                        if (Convert.ToDouble(Number.Substring(0, pos)) > 0 && Number.Substring(pos) != "0")
                         {
                             try
                             {

@@ -186,6 +186,15 @@ namespace Tests.GardeRen
         }
 
         [Fact]
+        public void BeneficiaryPercentagePrintsTheFloatAsGiven()
+        {
+            PDFPrinter.newPage();
+            PDFPrinter.printBeneficiary("JANE DOE", "1 MAIN ST", "TOWN ST 12345", "123456789", 33.3333f, "", 500);
+            using (PdfDocument pdf = Close())
+                Assert.Contains(pdf.GetPage(1).GetWords(), w => w.Text == "33.3333");
+        }
+
+        [Fact]
         public void ParenthesisedNegativesDropTheMinusSign()
         {
             PDFPrinter.newPage();

@@ -112,6 +112,8 @@ namespace Tests.GardeRen
         [InlineData(1234567, "One Million, Two Hundred Thirty-Four Thousand, Five Hundred Sixty-Seven")]
         [InlineData(-15, "Fifteen")]
         [InlineData(0, "0")]
+        [InlineData(2000500, "Two Million, Five Hundred")]
+        [InlineData(1000000, "One Million, ")]
         public void NumWordSpellsEachGroup(int n, string words)
         {
             Assert.Equal(words, SelnerelUtils.NumWord(n));
@@ -120,6 +122,7 @@ namespace Tests.GardeRen
         [Theory]
         [InlineData("40", "Forty   Dollars")]
         [InlineData("1234.56", "One Thousand Two Hundred Thirty Four Dollars and Fifty Six Cents")]
+        [InlineData("2000500", "Two Million Five Hundred   Dollars")]
         public void ConvertToWordsSpellsDollarsAndCents(string amount, string words)
         {
             Assert.Equal(words, SelnerelUtils.ConvertToWords(amount));
@@ -130,6 +133,7 @@ namespace Tests.GardeRen
         {
             Assert.Equal(1234.57, SelnerelUtils.LoadDouble(1234.567));
             Assert.Equal(3, SelnerelUtils.Round(2.5m));
+            Assert.Equal(1.01, SelnerelUtils.Round(1.005m, 2));
             Assert.Equal(3, SelnerelUtils.Round((double?)2.5));
             Assert.Equal(0, SelnerelUtils.Round((double?)null));
         }
