@@ -99,11 +99,7 @@ namespace VelneDor.Controls
         }
     }
     
-    /// <summary>
-    /// Its generic argument is NoAnswerToRed, not this class, so the markup-extension base works
-    /// with that type.
-    /// </summary>
-    public class NoAnswerToRedWhite : ConverterMarkupExtension<NoAnswerToRed>
+    public class NoAnswerToRedWhite : ConverterMarkupExtension<NoAnswerToRedWhite>
     {
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {

@@ -138,7 +138,7 @@ namespace VelneDor.Controls
         public void Button_Click(object sender, RoutedEventArgs e)
         {
             // While disabled, DoClick is skipped but the focus step below still runs. Moving on
-            // needs ButtonIsPrimary and an MFButton sender.
+            // needs ButtonIsPrimary.
             if(IsEnabled) DoClick(e);
 
             if (ReturnToCommander && ScopedCommander.FromMe)
@@ -147,7 +147,8 @@ namespace VelneDor.Controls
             }
             else if (ButtonIsPrimary && !ReturnToCommander)
             {
-                (sender as MFButton).TheButton.Focus();
+                if (sender is MFButton button) button.TheButton.Focus();
+                else (sender as UIElement)?.Focus();
                 SelnerelWPFUtils.Tab();
             }
         }

@@ -342,6 +342,14 @@ namespace VelneDor.Controls
                             h.FocusTarget.Focus();
                             SelnerelWPFUtils.Tab();
                         }
+                        else if (gg == typeof(MouseFreeObject))
+                        {
+                            FromMe = true;
+                            var h = (MouseFreeObject)MFText[text];
+                            // Focus goes to its first focusable part, so that part's GotFocus
+                            // handlers see FromMe.
+                            h.MoveFocus(new TraversalRequest(FocusNavigationDirection.First));
+                        }
 
                         // These checks are separate from the chain above and also use exact types,
                         // so the Mouse-free wrappers and plain Buttons are clicked here through

@@ -44,6 +44,10 @@ namespace VelneDor.ModalWindows
             checkBoxSelectionGrid.DataGrid.AutoGenerateColumns = false;
             checkBoxSelectionGrid.DataGrid.SelectionUnit = DataGridSelectionUnit.FullRow;
 
+            var checkColumn = new DataGridCheckBoxColumn();
+            checkColumn.Binding = new Binding("IsChecked") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged };
+            checkBoxSelectionGrid.DataGrid.Columns.Add(checkColumn);
+
             // The source is enumerated once here; later changes to it are not reflected in the
             // grid.
             foreach (T entry in DataSource)

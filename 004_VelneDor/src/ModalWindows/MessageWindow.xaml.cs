@@ -47,7 +47,7 @@ namespace VelneDor.ModalWindows
 				DontShowAgain = InitialValue
 			};
 			var ShaderActive = SelnerelWPFGlobals.ShaderShow();
-			tmp.OnPropertyChanged("bAgree");
+			tmp.OnPropertyChanged("DontShowAgain");
 			tmp.tbDesc.Text = Message;
 			tmp.TBTitle.Text = Title;
 			tmp.ShowDialog();

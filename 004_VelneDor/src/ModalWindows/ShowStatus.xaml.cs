@@ -18,6 +18,7 @@ namespace VelneDor.ModalWindows {
         public ShowStatus(string sMessage) {
             DontClose = SelnerelWPFGlobals.ShaderShow();
             Owner = SelnerelWPFGlobals.MainWindow;
+            DataContext = this;
             InitializeComponent();
             SizeToContent = SizeToContent.WidthAndHeight;
             tbInfo.Text = sMessage;

@@ -64,9 +64,9 @@ namespace VelneDor.ModalWindows
             int index = RealIndex[cbSearchBy.SelectedIndex];
             // The sort is set only when the column has no sort direction yet, so a sort the user
             // picked on that column is kept.
-            if(dg.ColumnFromDisplayIndex(index).SortDirection == null)
+            if(dg.Columns[index].SortDirection == null)
             {
-                dg.ColumnFromDisplayIndex(index).SortDirection = ListSortDirection.Ascending;
+                dg.Columns[index].SortDirection = ListSortDirection.Ascending;
                 ICollectionView cv = CollectionViewSource.GetDefaultView(dg.Items);
                 cv.SortDescriptions.Clear();
                 cv.SortDescriptions.Add(new SortDescription(dg.Columns[index].SortMemberPath, ListSortDirection.Ascending));
