@@ -959,7 +959,7 @@ namespace VelneDor.Controls
         /// This property lets the user set the MFO textbox readonly
         /// </summary>
         public static readonly DependencyProperty MFIsReadOnlyProperty =
-            DependencyProperty.Register("MFIsReadOnly", typeof(bool), typeof(MouseFreeObject), new PropertyMetadata(false));
+            DependencyProperty.Register("MFIsReadOnly", typeof(bool), typeof(MouseFreeObject), new PropertyMetadata(false, MFIsReadOnlyPropertyChanged));
         /// <summary>
         /// This property lets the user set the MFO to enabled or disabled.  Default sets enabled
         /// </summary>
@@ -976,6 +976,11 @@ namespace VelneDor.Controls
         {
             get { return (bool)GetValue(MFIsEnabledProperty); }
             set { SetValue(MFIsEnabledProperty, value); }
+        }
+
+        private static void MFIsReadOnlyPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            (sender as MouseFreeObject).ReadOnly = (bool)e.NewValue;
         }
 
         private static void MFIsEnabledPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
