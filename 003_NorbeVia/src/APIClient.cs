@@ -121,13 +121,12 @@ namespace NorbeVia
 
             byte[] responseData = this.APIRequestAsyncV2(requestMessage).Result;
 
-            // Unlike the other methods, this branch does not return. UnpackResponse below still
-            // runs on the failed data and may replace or drop the "not live" defaults set here.
             if (ConnectionState == WebConnectionState.Bad || _HttpResponseMessage == null || _HttpResponseMessage.StatusCode != HttpStatusCode.OK)
             {
                 // Failed to connect. Set to default which is "not live".
                 checkLiveResponseObject.isEnabled = false;
                 checkLiveResponseObject.reasonDisabled = "Failed to get a response checking the status of the server.";
+                return checkLiveResponseObject;
             }
 
             responseMessage.UnpackResponse(responseData);

@@ -148,6 +148,26 @@ namespace Tests.NorbeVia
         }
 
         [Fact]
+        public void CheckLive_ErrorPage_StaysNotLive()
+        {
+            // A listener on another path answers the client's requests with an error page, not a packed response.
+            int port = StandInServerFixture.FreePort();
+            HttpListener other = StandInServer.Start("http://127.0.0.1:" + port + "/other/");
+            Environment.SetEnvironmentVariable(StandInServerFixture.Setting, "http://127.0.0.1:" + port + "/api/selnerel");
+            try
+            {
+                CheckLiveResponse live = new APIClient().CheckLive("2024");
+                Assert.False(live.isEnabled);
+                Assert.Equal("Failed to get a response checking the status of the server.", live.reasonDisabled);
+            }
+            finally
+            {
+                other.Stop();
+                Environment.SetEnvironmentVariable(StandInServerFixture.Setting, server.ServerURL);
+            }
+        }
+
+        [Fact]
         public void ServerNotRunning_EachCallReportsItsFailure()
         {
             Environment.SetEnvironmentVariable(StandInServerFixture.Setting, "http://127.0.0.1:" + StandInServerFixture.FreePort() + "/api/selnerel");
