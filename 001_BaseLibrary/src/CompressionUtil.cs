@@ -68,11 +68,13 @@ namespace BaseLibrary
             if (sSource.Position != 0)
                 sSource.Position = 0;
             byte[] bytes = new byte[8 * 1024];
-            Stream zStream = new ZlibStream(sDest, Ionic.Zlib.CompressionMode.Decompress);
-            int toTransfer;
-            while ((toTransfer = sSource.Read(bytes, 0, bytes.Length)) != 0)
+            using (Stream zStream = new ZlibStream(sDest, Ionic.Zlib.CompressionMode.Decompress, true))
             {
-                zStream.Write(bytes, 0, toTransfer);
+                int toTransfer;
+                while ((toTransfer = sSource.Read(bytes, 0, bytes.Length)) != 0)
+                {
+                    zStream.Write(bytes, 0, toTransfer);
+                }
             }
             result = sDest.Length;
             sDest.Position = 0;

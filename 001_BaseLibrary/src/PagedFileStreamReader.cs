@@ -348,7 +348,7 @@ namespace BaseLibrary
         public bool CheckHash()
         {
             bool valid = true;
-            SHA1 hashOne = SHA1.Create();
+            using SHA1 hashOne = SHA1.Create();
             MemoryStream hashStream = new MemoryStream();
             foreach (var page in pageList.ToArray())
             {

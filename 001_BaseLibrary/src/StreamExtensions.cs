@@ -199,7 +199,7 @@ namespace BaseLibrary
         public static byte[] CalcHash(this Stream stream)
         {
             stream.Position = 0;
-            SHA1 inst = SHA1.Create();
+            using SHA1 inst = SHA1.Create();
             return inst.ComputeHash(stream);
         }
 

@@ -237,18 +237,16 @@ namespace BaseLibrary
 
         public static bool ReadBool(Stream s)
         {
-            // ReadByte returns -1 at end of stream, which is non-zero and so reads as true rather
-            // than failing.
             int v = s.ReadByte();
+            if (v == -1) throw new Exception("Streamer.ReadBool() expected 1 byte and read 0");
             return v != 0;
         }
         public static int ReadInt32(Stream s)
         {
             int b = 0;
             byte[] data = new byte[4];
-            // A single Read may return fewer bytes than requested on non-memory streams, which is
-            // treated as an error here rather than retried.
-            int x = s.Read(data, 0, 4);
+            // ReadAtLeast keeps reading while a stream hands the data on in parts.
+            int x = s.ReadAtLeast(data, 4, false);
             if (x != 4) throw new Exception("DataStream.ReadInt() expected to read " + (4).ToString() + " bytes and read " + x.ToString());
             b = BitConverter.ToInt32(data, 0);
             return b;
@@ -257,7 +255,7 @@ namespace BaseLibrary
         {
             uint b = 0;
             byte[] data = new byte[4];
-            int x = s.Read(data, 0, 4);
+            int x = s.ReadAtLeast(data, 4, false);
             if (x != 4) throw new Exception("DataStream.ReadInt() expected to read " + (4).ToString() + " bytes and read " + x.ToString());
             b = BitConverter.ToUInt32(data, 0);
             return b;
@@ -269,7 +267,7 @@ namespace BaseLibrary
         {
             uint b = 0;
             byte[] data = new byte[4];
-            int x = s.Read(data, 0, 4);
+            int x = s.ReadAtLeast(data, 4, false);
             if (x != 4) throw new Exception("DataStream.ReadInt() expected to read " + (4).ToString() + " bytes and read " + x.ToString());
             b = BitConverter.ToUInt32(data, 0);
             return b;
@@ -278,7 +276,7 @@ namespace BaseLibrary
         {
             UInt16 b = 0;
             byte[] data = new byte[2];
-            int x = s.Read(data, 0, 2);
+            int x = s.ReadAtLeast(data, 2, false);
             if (x != 2) throw new Exception("DataStream.ReadUInt16() expected to read " + 2.ToString() + " bytes and read " + x.ToString());
             b = BitConverter.ToUInt16(data, 0);
             return b;
@@ -287,7 +285,7 @@ namespace BaseLibrary
         {
             long b = 0;
             byte[] data = new byte[8];
-            int x = s.Read(data, 0, 8);
+            int x = s.ReadAtLeast(data, 8, false);
             if (x != 8) throw new Exception("DataStream.ReadLong() expected to read " + 8.ToString() + " bytes and read " + x.ToString());
             b = BitConverter.ToInt64(data, 0);
             return b;
@@ -302,7 +300,7 @@ namespace BaseLibrary
         public static double ReadDouble(Stream s)
         {
             byte[] data = new byte[8];
-            int x = s.Read(data, 0, 8);
+            int x = s.ReadAtLeast(data, 8, false);
             if (x != 8) throw new Exception("Streamer.ReadDouble() expected " + 8.ToString() + " bytes and got " + x.ToString());
 
             return BitConverter.ToDouble(data, 0);
@@ -328,7 +326,7 @@ namespace BaseLibrary
             // so a bad prefix cannot force a huge allocation.
             if (s.CanSeek && iSize > s.Length - s.Position) throw new Exception("Streamer.ReadBytes() expected " + iSize.ToString() + " bytes and only " + (s.Length - s.Position).ToString() + " remain");
             byte[] data = new byte[iSize];
-            int x = s.Read(data, 0, iSize);
+            int x = s.ReadAtLeast(data, iSize, false);
             if (x < iSize) throw new Exception("Streamer.ReadBytes() expected " + iSize.ToString() + " bytes and received " + x.ToString());
             return data;
         }
@@ -361,7 +359,7 @@ namespace BaseLibrary
                 var cookedStream = new MemoryStream();
 
                 // The key must be 16, 24 or 32 bytes and the IV 16 bytes, or the setters throw.
-                Aes aesEncryptor = Aes.Create();
+                using Aes aesEncryptor = Aes.Create();
                 aesEncryptor.Key = encryptionKey;
                 aesEncryptor.IV = initVector;
                 aesEncryptor.Mode = CipherMode.CBC;
@@ -371,15 +369,14 @@ namespace BaseLibrary
                 aesEncryptor.Padding = PaddingMode.ISO10126;
 
                 // encrypt
-                ICryptoTransform encryptor = aesEncryptor.CreateEncryptor();
-                CryptoStream cryptoStream = new CryptoStream(cookedStream, encryptor, CryptoStreamMode.Write);
+                using ICryptoTransform encryptor = aesEncryptor.CreateEncryptor();
+                using CryptoStream cryptoStream = new CryptoStream(cookedStream, encryptor, CryptoStreamMode.Write, true);
 
                 rawStream.CopyTo(cryptoStream);
                 // Without FlushFinalBlock the last padded block is never written and decryption
                 // would fail.
                 cryptoStream.FlushFinalBlock();
-                // The CryptoStream is not disposed, since disposing it would also close
-                // cookedStream before it is returned.
+                // The CryptoStream leaves cookedStream open when it is disposed, so it can be returned.
                 rawStream = cookedStream; // swap it
                 rawStream.Position = 0;
             }
@@ -407,8 +404,8 @@ namespace BaseLibrary
 
                 using (CryptoStream cryptoStreamEncryptedResponse = new CryptoStream(cookedStream, aesDecryptor.CreateDecryptor(), CryptoStreamMode.Read))
                 {
-                    // The decrypted stream is left positioned at its end; the uncompress call
-                    // below receives it there.
+                    // The decrypted stream is left positioned at its end; UncompressStream below
+                    // rewinds it before reading.
                     cryptoStreamEncryptedResponse.CopyTo(decryptedStrm);
                     cookedStream = decryptedStrm;
                 }
