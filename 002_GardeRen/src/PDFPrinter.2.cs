@@ -121,7 +121,7 @@ namespace GardeRen
                         // A six-digit date is widened to four digits with a pivot: a two-digit
                         // year of 30 or less becomes 20xx, above 30 becomes 19xx. For example,
                         // 070425 gives 07-04-2025 and 070495 gives 07-04-1995.
-                        if (Convert.ToInt32(Right(fdate, 2)) <= 30)
+                        if (Convert.ToInt32(Right(date, 2)) <= 30)
                             fdate = Left(date, 2) + "-" + Mid(date, 2, 2) + "-20" + Right(date, 2);
                         else
                             fdate = Left(date, 2) + "-" + Mid(date, 2, 2) + "-19" + Right(date, 2);
@@ -142,7 +142,7 @@ namespace GardeRen
                     {
                         // This uses the same pivot as the dashed branch: 30 or less maps to 20xx,
                         // anything higher to 19xx.
-                        if (Convert.ToInt32(Right(fdate, 2)) <= 30)
+                        if (Convert.ToInt32(Right(date, 2)) <= 30)
                             fdate = Left(date, 2) + "/" + Mid(date, 2, 2) + "/20" + Right(date, 2);
                         else
                             fdate = Left(date, 2) + "/" + Mid(date, 2, 2) + "/19" + Right(date, 2);

@@ -258,11 +258,14 @@ namespace GardeRen
                 // The top rule is a separate path with its own Stroke. A single stroke would paint
                 // the row borders at 1.2 as well, because line width applies to the whole path
                 // when it is painted.
-                cb.MoveTo(linewidth * 5 / 2 - 3.6f + 3 * linewidth, docsize.Height - lineiterator * lineheight - 1 * lineheight);
-                cb.LineTo(linewidth * 5 / 2 - 3.6f + 77 * linewidth, docsize.Height - lineiterator * lineheight - 1 * lineheight);
+                if (bold)
+                {
+                    cb.MoveTo(linewidth * 5 / 2 - 3.6f + 3 * linewidth, docsize.Height - lineiterator * lineheight - 1 * lineheight);
+                    cb.LineTo(linewidth * 5 / 2 - 3.6f + 77 * linewidth, docsize.Height - lineiterator * lineheight - 1 * lineheight);
 
-                cb.SetLineWidth(1.2f);
-                cb.Stroke();
+                    cb.SetLineWidth(1.2f);
+                    cb.Stroke();
+                }
 
                 printText(3.5f, lineiterator - .05f, title1, var1);
                 printNum(76.5f, lineiterator - .05f, num1, var2);

@@ -197,7 +197,7 @@ namespace GardeRen
                     sReturn = Left(sD, 2) + "-" + Mid(sD, 2, 2) + "-" + Right(sD, 2);
                 if (sFormat == "MM-DD-YYYY")
                 {
-                    if (Convert.ToInt32(Right(sReturn, 2)) <= 30)
+                    if (Convert.ToInt32(Right(sD, 2)) <= 30)
                         sReturn = Left(sD, 2) + "-" + Mid(sD, 2, 2) + "-" + "20" + Right(sD, 2);
                     else
                         sReturn = Left(sD, 2) + "-" + Mid(sD, 2, 2) + "-" + "19" + Right(sD, 2);
@@ -216,7 +216,7 @@ namespace GardeRen
                     sReturn = Left(sD, 2) + "/" + Mid(sD, 2, 2) + "/" + Right(sD, 2);
                 if (sFormat == "MM/DD/YYYY")
                 {
-                    if (Convert.ToInt32(Right(sReturn, 2)) <= 30)
+                    if (Convert.ToInt32(Right(sD, 2)) <= 30)
                         sReturn = Left(sD, 2) + "/" + Mid(sD, 2, 2) + "/" + "20" + Right(sD, 2);
                     else
                         sReturn = Left(sD, 2) + "/" + Mid(sD, 2, 2) + "/" + "19" + Right(sD, 2);
@@ -403,12 +403,12 @@ namespace GardeRen
         //Needed for passing to an SQL statement.
         public static float SafeDivision(object f1, object f2, int iPlaces)
         {
-            return (Convert.ToSingle(f1) / Convert.ToSingle(f2));
+            return (float)Round(SafeDivision(Convert.ToSingle(f1), Convert.ToSingle(f2)), iPlaces);
         }
 
         public static float SafeDivision(object f1, object f2)
         {
-            return (Convert.ToSingle(f1) / Convert.ToSingle(f2));
+            return SafeDivision(Convert.ToSingle(f1), Convert.ToSingle(f2));
         }
 
         /// <summary>

@@ -165,6 +165,13 @@ namespace Tests.GardeRen
             Assert.Equal(new[] { "JOHNDOE/3*", "", "1234", "", "0", "X", "", "1234.5", "2.5" }, PDFPrinter.barcodeText);
         }
 
+        [Fact]
+        public void DateFormatWidensASixDigitYearFromItsDigits()
+        {
+            Assert.Equal("07-04-1995", PDFPrinter.DateFormat("07-04-95 ", "MM-DD-YYYY"));
+            Assert.Equal("07/04/2025", PDFPrinter.DateFormat("07/04/25.", "MM/DD/YYYY"));
+        }
+
         [Theory]
         [InlineData("JOHN Q PUBLIC JR", "JOHN", "Q", "PUBLIC", "JR")]
         [InlineData("JOHN SMITH", "JOHN", "", "SMITH", "")]

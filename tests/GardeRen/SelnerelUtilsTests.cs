@@ -22,6 +22,9 @@ namespace Tests.GardeRen
             Assert.Equal("07-04-2025", SelnerelUtils.DateFormatDefault("070425", true));
             Assert.Equal("07/04/25", SelnerelUtils.DateFormat("07042025", "MM/DD/YY"));
             Assert.Equal("07-04-1931", SelnerelUtils.DateFormat("070431", "MM-DD-YYYY"));
+            // The year is read from the digits, whatever follows them.
+            Assert.Equal("07-04-1995", SelnerelUtils.DateFormat("07-04-95 ", "MM-DD-YYYY"));
+            Assert.Equal("07/04/2025", SelnerelUtils.DateFormat("07/04/25.", "MM/DD/YYYY"));
             Assert.Equal("VARIOUS", SelnerelUtils.DateFormat("VARIOUS", "MM/DD/YYYY"));
             Assert.Equal("20240307", SelnerelUtils.DTOS("03-07-2024"));
             Assert.Equal("03-07-2024", SelnerelUtils.UNDTOS("2024-03-07"));
@@ -126,6 +129,14 @@ namespace Tests.GardeRen
         public void ConvertToWordsSpellsDollarsAndCents(string amount, string words)
         {
             Assert.Equal(words, SelnerelUtils.ConvertToWords(amount));
+        }
+
+        [Fact]
+        public void SafeDivisionOfObjectsGivesZeroForNoDivisorAndRoundsToThePlaces()
+        {
+            Assert.Equal(0f, SelnerelUtils.SafeDivision((object)5, (object)0));
+            Assert.Equal(0f, SelnerelUtils.SafeDivision((object)5, (object)0, 2));
+            Assert.Equal(0.67f, SelnerelUtils.SafeDivision((object)2, (object)3, 2));
         }
 
         [Fact]
