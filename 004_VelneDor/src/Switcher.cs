@@ -134,10 +134,6 @@ namespace VelneDor
 
 
                     HistoryBubble.Text = PrevHOS.Name;
-                    // CurrentScroller now belongs to the new page, so this overwrites the offset
-                    // saved above with the new page's offset.
-                    if (CurrentScroller != null)
-                        PrevHOS.ScrollTo = CurrentScroller.VerticalOffset;
 
                     HistoryBubble.MouseDown += (object source, System.Windows.Input.MouseButtonEventArgs e) =>
                     {
@@ -164,7 +160,7 @@ namespace VelneDor
                     };
                     HistoryBubble.MouseLeave += (object source, System.Windows.Input.MouseEventArgs e) =>
                     {
-                        System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
+                        System.Windows.Input.Mouse.OverrideCursor = null;
                     };
                     hsp.Children.Add(HistoryBubble);
                     hsp.Children.Add(TBRarrow);
@@ -227,7 +223,7 @@ namespace VelneDor
             if (BackHI.ScrollTo != 0)
             {
                 CheckForScroller(SelnerelWPFGlobals.MainWindow_ContentHolder);
-                CurrentScroller.ScrollToVerticalOffset(BackHI.ScrollTo);
+                CurrentScroller?.ScrollToVerticalOffset(BackHI.ScrollTo);
             }
 
             SelnerelWPFGlobals.UpdateLive();

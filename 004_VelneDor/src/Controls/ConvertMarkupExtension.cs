@@ -159,7 +159,7 @@ namespace VelneDor.Controls
             // Empty and zero both show as blank. Any other value must convert to decimal, and it
             // is shown rounded with group separators, e.g. 1234567.6 shows as "1,234,568" in an
             // en-US culture.
-            if (value.ToString().IsNullOrEmpty() || value.ToString() == "0") return "";
+            if ((value?.ToString()).IsNullOrEmpty() || value.ToString() == "0") return "";
             if (value.ToString() == "notBound") return "notBound";
             return value.ToDecimal().ToString("N0");
         }

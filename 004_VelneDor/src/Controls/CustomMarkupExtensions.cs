@@ -19,7 +19,7 @@ namespace VelneDor.Controls
 			MFNum mFNumber = parameter as MFNum;
 			// Null or empty shows blank, and so does "0" under "N0" or DontShowZeros; any other
 			// value is read as a double and formatted with NumFormat.
-			return value.ToString().IsNullOrEmpty() || (value.ToString() == "0" && (mFNumber.NumFormat == "N0" || mFNumber.DontShowZeros)) ? "" : value.ToString() == "notBound" ? "notBound" : value.ToDouble().ToString(mFNumber.NumFormat);
+			return (value?.ToString()).IsNullOrEmpty() || (value.ToString() == "0" && (mFNumber.NumFormat == "N0" || mFNumber.DontShowZeros)) ? "" : value.ToString() == "notBound" ? "notBound" : value.ToDouble().ToString(mFNumber.NumFormat);
 		}
 
 		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

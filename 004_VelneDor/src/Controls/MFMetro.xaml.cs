@@ -98,7 +98,7 @@ namespace VelneDor.Controls
                 G = ColorEdit(baseColor.G, -45)
             };
             ColorAnimation borderCA = new ColorAnimation((TheBorder.Background as SolidColorBrush).Color, c, new Duration(TimeSpan.FromSeconds(0.05)));
-            TheBorder.Background = new SolidColorBrush((TheBorder.BorderBrush as SolidColorBrush).Color);
+            TheBorder.Background = new SolidColorBrush((TheBorder.Background as SolidColorBrush).Color);
             TheBorder.Background.BeginAnimation(SolidColorBrush.ColorProperty, borderCA);
         }
 
@@ -112,7 +112,7 @@ namespace VelneDor.Controls
             // Color transitions over 0.05 seconds
             ColorAnimation borderCA = new ColorAnimation((TheBorder.Background as SolidColorBrush).Color, baseColor, new Duration(TimeSpan.FromSeconds(0.05)));
 
-            TheBorder.Background = new SolidColorBrush((TheBorder.BorderBrush as SolidColorBrush).Color);
+            TheBorder.Background = new SolidColorBrush((TheBorder.Background as SolidColorBrush).Color);
             TheBorder.Background.BeginAnimation(SolidColorBrush.ColorProperty, borderCA);
 
             // Releasing after dragging off the tile restores the color but skips the click.

@@ -45,14 +45,16 @@ namespace VelneDor.Controls
             }
 
 
-            // Every handler here is attached with += on each Loaded event, so a field that is
-            // loaded again runs each of them more than once.
+            // Loaded runs again when the field is loaded again, so each handler is taken off
+            // before it is attached.
+            this.Input.LostFocus -= Input_LostFocus;
             this.Input.LostFocus += Input_LostFocus;
 
             if (UpdateLive)
             {
                 // This handler is on the whole control, so any child losing focus also triggers
                 // the live update.
+                this.LostFocus -= Input_LostFocusUpdateLive;
                 this.LostFocus += Input_LostFocusUpdateLive;
             }
 

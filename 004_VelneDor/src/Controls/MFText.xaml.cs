@@ -20,12 +20,13 @@ namespace VelneDor.Controls
         }
 
         /// <summary>
-        /// As in MFNum, the handlers are attached with += on every Loaded event, so repeat loads
-        /// add duplicate handlers.
+        /// As in MFNum, the handler is taken off before it is attached, so repeat loads add no
+        /// duplicate.
         /// </summary>
         private void MFText_Loaded(object sender, RoutedEventArgs e)
         {
             
+            this.Input.LostFocus -= Input_LostFocus;
             this.Input.LostFocus += Input_LostFocus;
             if (AddToCommander)
             {

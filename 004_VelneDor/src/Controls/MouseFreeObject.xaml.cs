@@ -1067,9 +1067,7 @@ namespace VelneDor.Controls
                 }
                 else
                 {
-                    // Only the left Shift key is checked, so Shift+Tab with the right Shift moves
-                    // focus forward.
-                    if (System.Windows.Input.Keyboard.IsKeyDown(Key.LeftShift) && System.Windows.Input.Keyboard.IsKeyDown(Key.Tab))
+                    if ((System.Windows.Input.Keyboard.IsKeyDown(Key.LeftShift) || System.Windows.Input.Keyboard.IsKeyDown(Key.RightShift)) && System.Windows.Input.Keyboard.IsKeyDown(Key.Tab))
                         (Keyboard.FocusedElement as UIElement).MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
                     else
                         (Keyboard.FocusedElement as UIElement).MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
@@ -1102,7 +1100,10 @@ namespace VelneDor.Controls
                     OverFlowStatmentMarker.Margin = new Thickness(this.Input.Margin.Left + 2, this.Input.Margin.Top + 2, 0, 0);
                 }
                 else
+                {
                     OverFlowStatmentMarker.Visibility = Visibility.Collapsed;
+                    Input.ToolTip = null;
+                }
             }
         }
         public bool OverFlowPresent

@@ -65,7 +65,8 @@ namespace VelneDor.Controls
             get {
                 return _FormatTesting;
             }
-            set { if (value)
+            set { _FormatTesting = value;
+                if (value)
                 {
                     TheBorder.BorderThickness = new Thickness(0, 2, 0, 0);
                     TheBorder.CornerRadius = new CornerRadius(0);
@@ -163,9 +164,9 @@ namespace VelneDor.Controls
                 }
               
 
-                // When the current code is taken, the tile is left unnumbered and iterator does
-                // not advance.
-                if (MFText.ContainsKey(iterator.ToString().PadLeft(2, '0'))) return;
+                // Skips codes that preset numbers have already taken, as AddMF does.
+                while (MFText.ContainsKey(iterator.ToString().PadLeft(2, '0')))
+                { iterator++; }
                 MFText.Add(iterator.ToString().PadLeft(2, '0'), obj);
                 obj.Description.Content = "[" + iterator.ToString().PadLeft(2, '0') + "] " + obj.Description.Content;
             }
@@ -222,16 +223,18 @@ namespace VelneDor.Controls
             }
             else
             {
-                // A caption that already has a bracketed number is still registered under the
-                // current iterator, not under the number it shows.
+                // A caption that already has a bracketed number is registered under the number it
+                // shows, and automatic codes skip the codes taken so.
                 var regex = new System.Text.RegularExpressions.Regex(@"(\[\d{2,3}\])");
                 if (regex.IsMatch(obj.Content.ToString()))
                 {
-                    MFText.Add(iterator.ToString().PadLeft(2, '0'), obj);
+                    MFText.Add(SelnerelUtils.NumOnly(regex.Match(obj.Content.ToString()).Value).PadLeft(2, '0'), obj);
                     iterator++;
                     return;
                 }
 
+                while (MFText.ContainsKey(iterator.ToString().PadLeft(2, '0')))
+                { iterator++; }
                 MFText.Add(iterator.ToString().PadLeft(2, '0'), obj);
                 obj.Content = "[" + iterator.ToString().PadLeft(2, '0') + "] " + obj.Content;
             }

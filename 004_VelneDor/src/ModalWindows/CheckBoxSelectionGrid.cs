@@ -78,8 +78,7 @@ namespace VelneDor.ModalWindows
         /// </summary>
         public List<T> ShowDialog()
         {
-            // Calls the hook directly, so it must be set before this dialog is shown.
-            bool bInitialShaderState = SelnerelWPFGlobals.ShaderShowAction();
+            bool bInitialShaderState = SelnerelWPFGlobals.ShaderShow();
             checkBoxSelectionGrid.ShowDialog();
             SelnerelWPFGlobals.ShaderHide(bInitialShaderState);
 

@@ -19,9 +19,7 @@ namespace VelneDor.ModalWindows
             gdb.Input.Focus();
             bool bInitialShaderState = SelnerelWPFGlobals.ShaderShow();
             gdb.ShowDialog();
-            // Calls the hide hook directly, so it must be set, unlike the guarded ShaderShow
-            // above.
-            SelnerelWPFGlobals.ShaderHideAction(bInitialShaderState);
+            SelnerelWPFGlobals.ShaderHide(bInitialShaderState);
 
             iInput = gdb.iUserInput;
         }

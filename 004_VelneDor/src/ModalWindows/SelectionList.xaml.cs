@@ -64,7 +64,7 @@ namespace VelneDor.ModalWindows
 		public string ShowDialog()
 		{
 			tbInput.Focus();
-			var ShaderActive = SelnerelWPFGlobals.ShaderShowAction(); 
+			var ShaderActive = SelnerelWPFGlobals.ShaderShow(); 
 			base.ShowDialog();
 			// Runs only after the blocking base call returns.
 			SelnerelWPFGlobals.ShaderHide(ShaderActive);

@@ -20,7 +20,7 @@ namespace VelneDor.ModalWindows
         {
             // The value kept here is handed back to ShaderHide when the dialog closes, so the
             // shader state from before opening is restored.
-            DontClose = SelnerelWPFGlobals.ShaderShowAction();
+            DontClose = SelnerelWPFGlobals.ShaderShow();
             InitializeComponent();
             dg.ItemsSource = Source.DefaultView;
             dg.AutoGeneratingColumn += ResultsDataGrid_AutoGeneratingColumn;

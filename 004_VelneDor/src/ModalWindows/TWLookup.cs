@@ -51,7 +51,7 @@ namespace VelneDor.ModalWindows
         public IEnumerable<T> DataSource { get; set; }
         public T ShowDialog()
         {
-            var gShaderShowing = SelnerelWPFGlobals.ShaderShowAction();
+            var gShaderShowing = SelnerelWPFGlobals.ShaderShow();
             twLookup.ShowDialog();
             SelnerelWPFGlobals.ShaderHide(gShaderShowing);
             // GenericResult holds the selected item, or null when the window closes without one. A
