@@ -225,10 +225,10 @@ namespace VelneDor.Controls
             {
                 // A caption that already has a bracketed number is registered under the number it
                 // shows, and automatic codes skip the codes taken so.
-                var regex = new System.Text.RegularExpressions.Regex(@"(\[\d{2,3}\])");
-                if (regex.IsMatch(obj.Content.ToString()))
+                var regex = System.Text.RegularExpressions.Regex.Match(obj.Content.ToString(), @"(\[\d{2,3}\])");
+                if (regex.Success)
                 {
-                    MFText.Add(SelnerelUtils.NumOnly(regex.Match(obj.Content.ToString()).Value).PadLeft(2, '0'), obj);
+                    MFText.Add(SelnerelUtils.NumOnly(regex.Value).PadLeft(2, '0'), obj);
                     iterator++;
                     return;
                 }
