@@ -37,8 +37,8 @@ namespace BaseLibrary
         public void LoadFromStream(Stream stream)
         {
             BookMarkName = stream.ReadStringStream();
-            PageIndex = (int)(stream.ReadInt32Stream());
-            Position = (int)(stream.ReadInt32Stream());
+            PageIndex = stream.ReadInt32Stream();
+            Position = stream.ReadInt32Stream();
         }
     }
 }

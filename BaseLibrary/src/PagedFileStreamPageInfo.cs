@@ -53,8 +53,8 @@ namespace BaseLibrary
         public void LoadFromStream(Stream stream)
         {
             Position = stream.ReadLongStream();
-            RawLength = (int)stream.ReadInt32Stream();
-            CookedLength = (int)stream.ReadInt32Stream();
+            RawLength = stream.ReadInt32Stream();
+            CookedLength = stream.ReadInt32Stream();
             Hash = stream.ReadByteArrayStream();
             bool namedPage = stream.ReadBoolStream();
             if (namedPage)

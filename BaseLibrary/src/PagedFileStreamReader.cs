@@ -117,8 +117,8 @@ namespace BaseLibrary
             byte[] rawBytes = new byte[page.CookedLength];
             fileStream.Read(rawBytes, 0, page.CookedLength);
             mStream.Write(rawBytes, 0, page.CookedLength);
-            MemoryStream mStreamRaw = (MemoryStream)Streamer.RawMemoryStream(mStream, compressMode, encryptionKey, encryptionIV);
-            pageReferences[index] =  new WeakReference((MemoryStream)mStreamRaw);
+            MemoryStream mStreamRaw = Streamer.RawMemoryStream(mStream, compressMode, encryptionKey, encryptionIV);
+            pageReferences[index] =  new WeakReference(mStreamRaw);
             return mStreamRaw;
         }
 
@@ -237,8 +237,8 @@ namespace BaseLibrary
                     throw new InvalidDataException("EOF indicator not found in PagedFileStreamReader fileName:" + fileName);
                 }
                 fileStream.Position = fileStream.Length - 43;
-                pagedFileStreamVersion = (int)fileStream.ReadInt32Stream();
-                dataHash = (byte[])fileStream.ReadByteArrayData(Constants.HASH_SIZE);
+                pagedFileStreamVersion = fileStream.ReadInt32Stream();
+                dataHash = fileStream.ReadByteArrayData(Constants.HASH_SIZE);
                 encryptionIV = fileStream.ReadByteArrayData(Constants.INITVECTOR_SIZE);
                 if (pagedFileStreamVersion == 1)
                 {
@@ -247,7 +247,7 @@ namespace BaseLibrary
                     encrypted = fileStream.ReadBoolStream();
                     compressMode = (CompressionMode)fileStream.ReadInt32Stream();
                     fileStream.Position = tocPosition;
-                    int pageCount = (int)fileStream.ReadInt32Stream();
+                    int pageCount = fileStream.ReadInt32Stream();
                     for (int x = 0; x < pageCount; x++)
                     {
                         PagedFileStreamPageInfo newInfo = new PagedFileStreamPageInfo();
@@ -260,7 +260,7 @@ namespace BaseLibrary
                             rawLength += newInfo.RawLength;
                         pageReferences.Add(null);
                     }
-                    int bookMarkCount = (int)fileStream.ReadInt32Stream();
+                    int bookMarkCount = fileStream.ReadInt32Stream();
                     for (int x = 0; x < bookMarkCount; x++)
                     {
                         PagedFileStreamBookMark bookMark = new PagedFileStreamBookMark();
@@ -309,9 +309,7 @@ namespace BaseLibrary
         /// <returns></returns>
         public MemoryStream ReadNamedPage(string pageName)
         {
-            PagedFileStreamPageInfo page;
-            page = namedPages[pageName];
-            return ReadPage(page);
+            return ReadPage(namedPages[pageName]);
         }
         /// <summary>
         /// Disposes used resources, closing internal files stream

@@ -217,7 +217,7 @@ namespace BaseLibrary
                 RawLength = (int)streamToWrite.Length,
                 Hash = pageHash
             };
-            MemoryStream cookedStream = (MemoryStream)Streamer.CookStream(streamToWrite, compressMode, encryptionKey, encryptionIV);
+            MemoryStream cookedStream = Streamer.CookStream(streamToWrite, compressMode, encryptionKey, encryptionIV);
             pageInfo.CookedLength = (int)cookedStream.Length;
             cookedStream.CopyTo(fileStream);
             pageList.Add(pageInfo);
@@ -350,7 +350,7 @@ namespace BaseLibrary
                 bookMarkDictionary.Add(bookMark.BookMarkName, bookMark);
             }
             pendingBookMarkList.Clear();
-            MemoryStream cookedStream = (MemoryStream)Streamer.CookStream(memoryStream, compressMode, encryptionKey, encryptionIV);
+            MemoryStream cookedStream = Streamer.CookStream(memoryStream, compressMode, encryptionKey, encryptionIV);
             pageInfo.CookedLength = (int)cookedStream.Length;
             cookedStream.CopyTo(fileStream);
             pageList.Add(pageInfo);
@@ -373,8 +373,7 @@ namespace BaseLibrary
                 hashStream.Write(hash, 0, Constants.HASH_SIZE);
             }
             hashStream.Position = 0;
-            var datahash = hashOne.ComputeHash(hashStream);
-            return datahash;
+            return hashOne.ComputeHash(hashStream);
         }
         /// <summary>
         /// byte array with checksum for data (of hashes of pages)

@@ -88,7 +88,7 @@ namespace BaseLibrary
         /// <param name="value"></param>
         public static void WriteByte(Stream s, byte value)
         {
-            s.WriteByte((byte)value);
+            s.WriteByte(value);
         }
         /// <summary>
         /// Writes the int to the stream.
@@ -243,52 +243,42 @@ namespace BaseLibrary
         }
         public static int ReadInt32(Stream s)
         {
-            int b = 0;
             byte[] data = new byte[4];
             // ReadAtLeast keeps reading while a stream hands the data on in parts.
             int x = s.ReadAtLeast(data, 4, false);
             if (x != 4) throw new Exception("DataStream.ReadInt() expected to read " + (4).ToString() + " bytes and read " + x.ToString());
-            b = BitConverter.ToInt32(data, 0);
-            return b;
+            return BitConverter.ToInt32(data, 0);
         }
         public static uint ReadUInt(Stream s)
         {
-            uint b = 0;
             byte[] data = new byte[4];
             int x = s.ReadAtLeast(data, 4, false);
             if (x != 4) throw new Exception("DataStream.ReadInt() expected to read " + (4).ToString() + " bytes and read " + x.ToString());
-            b = BitConverter.ToUInt32(data, 0);
-            return b;
+            return BitConverter.ToUInt32(data, 0);
         }
         /// <summary>
         /// Same as ReadUInt; both read 4 bytes.
         /// </summary>
         public static uint ReadUInt32(Stream s)
         {
-            uint b = 0;
             byte[] data = new byte[4];
             int x = s.ReadAtLeast(data, 4, false);
             if (x != 4) throw new Exception("DataStream.ReadInt() expected to read " + (4).ToString() + " bytes and read " + x.ToString());
-            b = BitConverter.ToUInt32(data, 0);
-            return b;
+            return BitConverter.ToUInt32(data, 0);
         }
         public static UInt16 ReadUInt16(Stream s)
         {
-            UInt16 b = 0;
             byte[] data = new byte[2];
             int x = s.ReadAtLeast(data, 2, false);
             if (x != 2) throw new Exception("DataStream.ReadUInt16() expected to read " + 2.ToString() + " bytes and read " + x.ToString());
-            b = BitConverter.ToUInt16(data, 0);
-            return b;
+            return BitConverter.ToUInt16(data, 0);
         }
         public static long ReadLong(Stream s)
         {
-            long b = 0;
             byte[] data = new byte[8];
             int x = s.ReadAtLeast(data, 8, false);
             if (x != 8) throw new Exception("DataStream.ReadLong() expected to read " + 8.ToString() + " bytes and read " + x.ToString());
-            b = BitConverter.ToInt64(data, 0);
-            return b;
+            return BitConverter.ToInt64(data, 0);
         }
 
         /// <summary>
@@ -443,7 +433,7 @@ namespace BaseLibrary
 
                 using (CryptoStream cryptoStreamEncryptedResponse = new CryptoStream(cookedStream, aesDecryptor.CreateDecryptor(), CryptoStreamMode.Read))
                 {
-                    try { cryptoStreamEncryptedResponse.CopyTo(decryptedStrm); } catch (Exception) { throw; }
+                    cryptoStreamEncryptedResponse.CopyTo(decryptedStrm);
                     working = decryptedStrm;
                 }
                 if (compressMode != CompressionMode.Uncompressed)
