@@ -113,13 +113,13 @@ namespace BaseLibrary
                 }
             }
             fileStream.Position = page.Position;
-            MemoryStream mStream = new MemoryStream();
-            byte[] rawBytes = new byte[page.CookedLength];
-            fileStream.Read(rawBytes, 0, page.CookedLength);
-            mStream.Write(rawBytes, 0, page.CookedLength);
-            MemoryStream mStreamRaw = Streamer.RawMemoryStream(mStream, compressMode, encryptionKey, encryptionIV);
-            pageReferences[index] =  new WeakReference(mStreamRaw);
-            return mStreamRaw;
+            MemoryStream cookedStream = new MemoryStream();
+            byte[] cookedBytes = new byte[page.CookedLength];
+            fileStream.Read(cookedBytes, 0, page.CookedLength);
+            cookedStream.Write(cookedBytes, 0, page.CookedLength);
+            MemoryStream rawStream = Streamer.RawMemoryStream(cookedStream, compressMode, encryptionKey, encryptionIV);
+            pageReferences[index] =  new WeakReference(rawStream);
+            return rawStream;
         }
 
         /// <summary>
@@ -346,14 +346,14 @@ namespace BaseLibrary
         public bool CheckHash()
         {
             bool valid = true;
-            using SHA1 hashOne = SHA1.Create();
+            using SHA1 sha1 = SHA1.Create();
             MemoryStream hashStream = new MemoryStream();
             foreach (var page in pageList.ToArray())
             {
                 byte[] original = page.Hash;
                 var readStream = ReadPage(page);
                 readStream.Position = 0;
-                var hash = hashOne.ComputeHash(readStream);
+                var hash = sha1.ComputeHash(readStream);
                 readStream.Position = 0;
                 if (original == null || hash.SequenceEqual(original) == false)
                 {
@@ -363,8 +363,8 @@ namespace BaseLibrary
                 hashStream.Write(hash, 0, Constants.HASH_SIZE);
             }
             hashStream.Position = 0;
-            var datahash = hashOne.ComputeHash(hashStream);
-            if (dataHash == null || datahash.SequenceEqual(dataHash) == false)
+            var computedDataHash = sha1.ComputeHash(hashStream);
+            if (dataHash == null || computedDataHash.SequenceEqual(dataHash) == false)
                 valid = false;
             currentPage = null;
             currentPageIndex = -1;

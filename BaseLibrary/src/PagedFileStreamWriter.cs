@@ -179,9 +179,9 @@ namespace BaseLibrary
             compressMode = _compressionMode;
             try
             {
-                var p = Path.GetDirectoryName(fileName);
-                if (!string.IsNullOrEmpty(p))
-                    Directory.CreateDirectory(p);
+                var directory = Path.GetDirectoryName(fileName);
+                if (!string.IsNullOrEmpty(directory))
+                    Directory.CreateDirectory(directory);
                 fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 state = PagedFileStreamWriterState.Open;
             }
@@ -204,10 +204,10 @@ namespace BaseLibrary
         /// <param name="streamToWrite">stream to place into named page</param>
         public void WriteNamedPage(string pageName, MemoryStream streamToWrite)
         {
-            SHA1 hashOne = SHA1.Create();
+            SHA1 sha1 = SHA1.Create();
             long streamPosition = streamToWrite.Position;
             streamToWrite.Position = 0;
-            byte[] pageHash = hashOne.ComputeHash(streamToWrite);
+            byte[] pageHash = sha1.ComputeHash(streamToWrite);
             streamToWrite.Position = streamPosition;
             PagedFileStreamPageInfo pageInfo = new PagedFileStreamPageInfo()
             {
@@ -336,13 +336,13 @@ namespace BaseLibrary
         {
             if (memoryStream.Length == 0)
                 return;
-            SHA1 hashOne = SHA1.Create();
+            SHA1 sha1 = SHA1.Create();
             PagedFileStreamPageInfo pageInfo = new PagedFileStreamPageInfo();
             pageInfo.PageIndex = pageList.Count;
             pageInfo.Position = fileStream.Position;
             pageInfo.RawLength = (int)memoryStream.Length;
             memoryStream.Position = 0;
-            pageInfo.Hash = hashOne.ComputeHash(memoryStream);
+            pageInfo.Hash = sha1.ComputeHash(memoryStream);
             foreach (var bookMark in pendingBookMarkList)
             {
                 bookMark.PageIndex = pageList.Count;
@@ -365,7 +365,7 @@ namespace BaseLibrary
         /// <returns></returns>
         protected byte[] CalcHash()
         {
-            SHA1 hashOne = SHA1.Create();
+            SHA1 sha1 = SHA1.Create();
             MemoryStream hashStream = new MemoryStream();
             foreach (var page in pageList.ToArray())
             {
@@ -373,7 +373,7 @@ namespace BaseLibrary
                 hashStream.Write(hash, 0, Constants.HASH_SIZE);
             }
             hashStream.Position = 0;
-            return hashOne.ComputeHash(hashStream);
+            return sha1.ComputeHash(hashStream);
         }
         /// <summary>
         /// byte array with checksum for data (of hashes of pages)

@@ -135,7 +135,7 @@ namespace BaseLibrary
             return (Streamer.ReadDouble(ms));
         }
         /// <summary>
-        /// ReadDoubleBool
+        /// ReadBool
         /// </summary>
         /// <param name="ms"></param>
         /// <returns></returns>

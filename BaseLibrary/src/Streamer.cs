@@ -392,11 +392,11 @@ namespace BaseLibrary
 
                 var decryptedStrm = new MemoryStream();
 
-                using (CryptoStream cryptoStreamEncryptedResponse = new CryptoStream(cookedStream, aesDecryptor.CreateDecryptor(), CryptoStreamMode.Read))
+                using (CryptoStream cryptoStream = new CryptoStream(cookedStream, aesDecryptor.CreateDecryptor(), CryptoStreamMode.Read))
                 {
                     // The decrypted stream is left positioned at its end; UncompressStream below
                     // rewinds it before reading.
-                    cryptoStreamEncryptedResponse.CopyTo(decryptedStrm);
+                    cryptoStream.CopyTo(decryptedStrm);
                     cookedStream = decryptedStrm;
                 }
             }
@@ -431,9 +431,9 @@ namespace BaseLibrary
 
                 var decryptedStrm = new MemoryStream();
 
-                using (CryptoStream cryptoStreamEncryptedResponse = new CryptoStream(cookedStream, aesDecryptor.CreateDecryptor(), CryptoStreamMode.Read))
+                using (CryptoStream cryptoStream = new CryptoStream(cookedStream, aesDecryptor.CreateDecryptor(), CryptoStreamMode.Read))
                 {
-                    cryptoStreamEncryptedResponse.CopyTo(decryptedStrm);
+                    cryptoStream.CopyTo(decryptedStrm);
                     working = decryptedStrm;
                 }
                 if (compressMode != CompressionMode.Uncompressed)
