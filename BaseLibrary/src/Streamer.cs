@@ -78,7 +78,7 @@ namespace BaseLibrary
         {
             // Guid.ToByteArray always yields 16 bytes, which ReadGuid expects to read back.
             byte[] data = guid.ToByteArray();
-            s.Write(data, 0, 16);
+            s.Write(data, 0, Constants.GUID_SIZE);
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace BaseLibrary
 
         public static Guid ReadGuid(Stream s)
         {
-            byte[] data = ReadBytes(s, 16);
+            byte[] data = ReadBytes(s, Constants.GUID_SIZE);
             return new Guid(data);
         }
 
