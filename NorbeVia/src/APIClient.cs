@@ -204,8 +204,7 @@ namespace NorbeVia
             SendTaxReturnResponse sendTaxReturnResponse = new SendTaxReturnResponse();
             APIResponseMessage responseMessage = new APIResponseMessage();
             responseMessage.ResponseObject = sendTaxReturnResponse;
-            byte[] responseData = null;
-            responseData = this.APIRequestAsyncV2(requestMessage).Result;
+            byte[] responseData = this.APIRequestAsyncV2(requestMessage).Result;
             if (ConnectionState == WebConnectionState.Bad || _HttpResponseMessage == null || _HttpResponseMessage.StatusCode != HttpStatusCode.OK)
             {
 
@@ -229,9 +228,7 @@ namespace NorbeVia
             GetAckCountResponse responseObject = new GetAckCountResponse();
             APIResponseMessage responseMessage = new APIResponseMessage();
             responseMessage.ResponseObject = responseObject;
-            byte[] responseData = null;
-
-            responseData = this.APIRequestAsyncV2(requestMessage).Result;
+            byte[] responseData = this.APIRequestAsyncV2(requestMessage).Result;
 
             if (ConnectionState == WebConnectionState.Bad || _HttpResponseMessage == null || _HttpResponseMessage.StatusCode != HttpStatusCode.OK)
             {
@@ -251,9 +248,7 @@ namespace NorbeVia
             GetAcksResponse responseObject = new GetAcksResponse();
             APIResponseMessage responseMessage = new APIResponseMessage();
             responseMessage.ResponseObject = responseObject;
-            byte[] responseData = null;
-
-            responseData = this.APIRequestAsyncV2(requestMessage).Result;
+            byte[] responseData = this.APIRequestAsyncV2(requestMessage).Result;
 
             if (ConnectionState == WebConnectionState.Bad || _HttpResponseMessage == null || _HttpResponseMessage.StatusCode != HttpStatusCode.OK)
             {
@@ -273,9 +268,7 @@ namespace NorbeVia
             VerifyAcksResponse responseObject = new VerifyAcksResponse();
             APIResponseMessage responseMessage = new APIResponseMessage();
             responseMessage.ResponseObject = responseObject;
-            byte[] responseData = null;
-
-            responseData = this.APIRequestAsyncV2(requestMessage).Result;
+            byte[] responseData = this.APIRequestAsyncV2(requestMessage).Result;
 
             if (ConnectionState == WebConnectionState.Bad || _HttpResponseMessage == null || _HttpResponseMessage.StatusCode != HttpStatusCode.OK)
             {
