@@ -261,9 +261,9 @@ namespace NorbeVia
             return responseObject;
         }
 
-        public VerifyAcksResponse VerifyAcks(VerifyAcksRequest getAcksRequest)
+        public VerifyAcksResponse VerifyAcks(VerifyAcksRequest verifyAcksRequest)
         {
-            APIRequestMessage requestMessage = this.GetRequestMessage(getAcksRequest);
+            APIRequestMessage requestMessage = this.GetRequestMessage(verifyAcksRequest);
 
             VerifyAcksResponse responseObject = new VerifyAcksResponse();
             APIResponseMessage responseMessage = new APIResponseMessage();
