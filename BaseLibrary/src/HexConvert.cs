@@ -84,8 +84,7 @@ namespace BaseLibrary
         public static string ToHex(byte[] data)
         {
             int length = data.Length;
-            int l2 = length * 2;
-            char[] chars = new char[l2];
+            char[] chars = new char[length * 2];
             for (int i = 0, j = 0; i < length; i++, j += 2)
             {
                 int k = data[i];
