@@ -67,7 +67,7 @@ namespace VelneDor.Controls
         private void Border_MouseEnter(object sender, MouseEventArgs e)
         {
             // Border color goes to white over 1/5 of a second on mouse entry
-            ColorAnimation borderCA = new ColorAnimation((TheBorder.BorderBrush as SolidColorBrush).Color, (Color)(Colors.White), new Duration(TimeSpan.FromSeconds(0.2)));
+            ColorAnimation borderCA = new ColorAnimation((TheBorder.BorderBrush as SolidColorBrush).Color, Colors.White, new Duration(TimeSpan.FromSeconds(0.2)));
             // A new brush is assigned because one set in markup may be frozen, and a frozen brush
             // cannot be animated. Starting from the current color lets a fade still running
             // continue from where it is.

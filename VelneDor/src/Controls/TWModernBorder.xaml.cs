@@ -26,8 +26,8 @@ namespace VelneDor.Controls
             System.Windows.Controls.Border border = new System.Windows.Controls.Border();
             border.BorderThickness = new System.Windows.Thickness(2);
             border.CornerRadius = new System.Windows.CornerRadius(1);
-            border.Background = (System.Windows.Media.Brush)(SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFE2E2E2");
-            border.BorderBrush = (System.Windows.Media.Brush)(SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF575757");
+            border.Background = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFE2E2E2");
+            border.BorderBrush = (SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FF575757");
             grid.Children.Add(border);
 
             // Create the visual for the content.
@@ -58,7 +58,7 @@ namespace VelneDor.Controls
             grb.GradientStops.Add(new System.Windows.Media.GradientStop(System.Windows.Media.Colors.Transparent, 0.59));
             grb.GradientStops.Add(new System.Windows.Media.GradientStop((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString("#FFE2E2E2"), 0.59));
             // Here we define the background of the title.
-            head.Background = (System.Windows.Media.Brush)grb;
+            head.Background = grb;
 
             head.ClearValue(TextBlock.TextProperty);
             // Source is set to this control, so the title binds to this control's own properties
