@@ -112,7 +112,7 @@ namespace VelneDor.ModalWindows
 
 		private void tbInput_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
 		{
-			if ((e.Key == Key.Escape) || (e.Key == Key.Divide) || (e.Key == KeyInterop.KeyFromVirtualKey(191)))
+			if ((e.Key == Key.Escape) || (e.Key == Key.Divide) || (e.Key == Key.OemQuestion))
 			{
 				sSelected = "";
 				Close();
