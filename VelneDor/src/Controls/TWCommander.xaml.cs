@@ -150,12 +150,12 @@ namespace VelneDor.Controls
             }
             else
             {
-                var regex = System.Text.RegularExpressions.Regex.Match(obj.Description.Content.ToString(), @"(\[\d{2,3}\])");
-                if(regex.Success)
+                var match = System.Text.RegularExpressions.Regex.Match(obj.Description.Content.ToString(), @"(\[\d{2,3}\])");
+                if(match.Success)
                 {
                     try
                     {
-                        MFText.Add(SelnerelUtils.NumOnly(regex.Value).PadLeft(2, '0'), obj);
+                        MFText.Add(SelnerelUtils.NumOnly(match.Value).PadLeft(2, '0'), obj);
                         iterator++;
                     }
                     catch
@@ -185,10 +185,10 @@ namespace VelneDor.Controls
             {
                 // Only buttons whose caption already shows a bracketed number are registered. This
                 // method never assigns numbers or changes iterator.
-                var regex = System.Text.RegularExpressions.Regex.Match(obj.MFButton.Content.ToString(), @"(\[\d{2,3}\])");
-                if (regex.Success)
+                var match = System.Text.RegularExpressions.Regex.Match(obj.MFButton.Content.ToString(), @"(\[\d{2,3}\])");
+                if (match.Success)
                 {
-                    var str = SelnerelUtils.NumOnly(regex.Value);
+                    var str = SelnerelUtils.NumOnly(match.Value);
 
                     // The existence check uses the raw digits, but Add uses the padded form. A
                     // one-digit match is impossible, because the pattern requires two or three
@@ -225,10 +225,10 @@ namespace VelneDor.Controls
             {
                 // A caption that already has a bracketed number is registered under the number it
                 // shows, and automatic codes skip the codes taken so.
-                var regex = System.Text.RegularExpressions.Regex.Match(obj.Content.ToString(), @"(\[\d{2,3}\])");
-                if (regex.Success)
+                var match = System.Text.RegularExpressions.Regex.Match(obj.Content.ToString(), @"(\[\d{2,3}\])");
+                if (match.Success)
                 {
-                    MFText.Add(SelnerelUtils.NumOnly(regex.Value).PadLeft(2, '0'), obj);
+                    MFText.Add(SelnerelUtils.NumOnly(match.Value).PadLeft(2, '0'), obj);
                     iterator++;
                     return;
                 }
@@ -251,11 +251,11 @@ namespace VelneDor.Controls
         /// </summary>
         private void tbInput_TextChanged_1(object sender, TextChangedEventArgs e)
         {
-            int value = 2;
+            int codeLength = 2;
             if (hundred)
-                value = 3;
+                codeLength = 3;
 
-            if (tbInput.Text.Length == value)
+            if (tbInput.Text.Length == codeLength)
             {
                 var text = tbInput.Text;
                 tbInput.Text = "";
@@ -271,11 +271,11 @@ namespace VelneDor.Controls
                     if (MFText.ContainsKey(text))
                     {
                         FromMFLabel = false;
-                        var gg = MFText[text].GetType();
+                        var controlType = MFText[text].GetType();
 
                         // These checks compare exact types, so a subclass of a listed type matches
                         // none of the branches.
-                        if (gg == typeof(MFText))
+                        if (controlType == typeof(MFText))
                         {
                             // FromMe marks focus changes caused by a typed code. Focusing tbInput
                             // resets it to false.
@@ -290,7 +290,7 @@ namespace VelneDor.Controls
                                 if (!h.InputIsTabStop) SelnerelWPFUtils.Tab();
                             }
                         }
-                        else if (gg == typeof(MFNum))
+                        else if (controlType == typeof(MFNum))
                         {
                             FromMe = true;
                             var h = (MFNum)MFText[text];
@@ -304,38 +304,38 @@ namespace VelneDor.Controls
                                 if (!h.InputIsTabStop) SelnerelWPFUtils.Tab();
                             }
                         }
-                        else if (gg == typeof(MFButton))
+                        else if (controlType == typeof(MFButton))
                         {
                             FromMe = true;
                             var h = (MFButton)MFText[text];
                             h.Button_Click(h, e);
                         }
-                        else if (gg == typeof(MFMetro))
+                        else if (controlType == typeof(MFMetro))
                         {
                             FromMe = true;
                             var h = (MFMetro)MFText[text];
                             h.Button_Click(h, e);
                         }
-                        else if (gg == typeof(MFMetro2))
+                        else if (controlType == typeof(MFMetro2))
                         {
                             FromMe = true;
                             var h = (MFMetro2)MFText[text];
                             h.Button_Click(h, e);
                         }
-                        else if (gg == typeof(MFMetro3))
+                        else if (controlType == typeof(MFMetro3))
                         {
                             FromMe = true;
                             var h = (MFMetro3)MFText[text];
                             h.Button_Click(h, e);
                         }
-                        else if (gg == typeof(MFCheckBox))
+                        else if (controlType == typeof(MFCheckBox))
                         {
                             FromMe = true;
                             var h = (MFCheckBox)MFText[text];
                             // Hidden or disabled check boxes ignore their code.
                             if (h.IsVisible && h.IsEnabled) h.IsChecked = !h.IsChecked;
                         }
-                        else if (gg == typeof(MFLabel))
+                        else if (controlType == typeof(MFLabel))
                         {
                             FromMe = true;
                             // FromMFLabel tells handlers elsewhere that the move came through a
@@ -345,7 +345,7 @@ namespace VelneDor.Controls
                             h.FocusTarget.Focus();
                             SelnerelWPFUtils.Tab();
                         }
-                        else if (gg == typeof(MouseFreeObject))
+                        else if (controlType == typeof(MouseFreeObject))
                         {
                             FromMe = true;
                             var h = (MouseFreeObject)MFText[text];
@@ -404,10 +404,10 @@ namespace VelneDor.Controls
             }
             else
             {
-                var regex = System.Text.RegularExpressions.Regex.Match(mft.Description.Text, @"(\[\d{2,3}\])");
-                if (regex.Success)
+                var match = System.Text.RegularExpressions.Regex.Match(mft.Description.Text, @"(\[\d{2,3}\])");
+                if (match.Success)
                 {
-                    var str = SelnerelUtils.NumOnly(regex.Value);
+                    var str = SelnerelUtils.NumOnly(match.Value);
                     try
                     {
                         MFText.Add(str.PadLeft(2, '0'), mft);
