@@ -24,7 +24,7 @@ namespace VelneDor.ModalWindows
 
 		public static void Call(string Title, string Message)
 		{
-			var tmp = new MessageWindow
+			var window = new MessageWindow
 			{
 				Owner = SelnerelWPFGlobals.MainWindow
 			};
@@ -32,28 +32,28 @@ namespace VelneDor.ModalWindows
 			// message is open.
 			var ShaderActive = SelnerelWPFGlobals.ShaderShow();
 			// Only CallDontShowAgain leaves the checkbox visible.
-			tmp.DontShowAgainPanel.Visibility = Visibility.Collapsed;
-			tmp.tbDesc.Text = Message;
-			tmp.TBTitle.Text = Title;
-			tmp.ShowDialog();
+			window.DontShowAgainPanel.Visibility = Visibility.Collapsed;
+			window.tbDesc.Text = Message;
+			window.TBTitle.Text = Title;
+			window.ShowDialog();
 			SelnerelWPFGlobals.ShaderHide(ShaderActive);
 		}
 
 		public static bool CallDontShowAgain (string Title, string Message, bool InitialValue)
 		{
-			var tmp = new MessageWindow
+			var window = new MessageWindow
 			{
 				Owner = SelnerelWPFGlobals.MainWindow,
 				DontShowAgain = InitialValue
 			};
 			var ShaderActive = SelnerelWPFGlobals.ShaderShow();
-			tmp.OnPropertyChanged("DontShowAgain");
-			tmp.tbDesc.Text = Message;
-			tmp.TBTitle.Text = Title;
-			tmp.ShowDialog();
+			window.OnPropertyChanged("DontShowAgain");
+			window.tbDesc.Text = Message;
+			window.TBTitle.Text = Title;
+			window.ShowDialog();
 			SelnerelWPFGlobals.ShaderHide(ShaderActive);
 			// Returns the checkbox state however the window was closed.
-			return tmp.DontShowAgain;
+			return window.DontShowAgain;
 		}
 		public MessageWindow()
 		{

@@ -29,12 +29,12 @@ namespace VelneDor.ModalWindows
 		/// </summary>
 		public static string Call(string sTitle, List<string> MyList, int CharacterRange = 2)
 		{
-			SelectionList tmp = new SelectionList(MyList)
+			SelectionList window = new SelectionList(MyList)
 			{
 				Title = sTitle,
 				CharacterRange = CharacterRange
 			};
-			return tmp.ShowDialog();
+			return window.ShowDialog();
 		}
 		public List<string> TempList = new List<string>();
 		int CharacterRange = 2;
