@@ -12,9 +12,9 @@ namespace VelneDor.Controls
 			// Replaces any Margin binding with one sourced from the control itself, before the
 			// XAML loads.
 			System.Windows.Data.BindingOperations.ClearBinding(this, FrameworkElement.MarginProperty);
-			Binding ugly = new System.Windows.Data.Binding("Margin");
-			ugly.Source = this;
-			this.SetBinding(FrameworkElement.MarginProperty, ugly);
+			Binding marginBinding = new System.Windows.Data.Binding("Margin");
+			marginBinding.Source = this;
+			this.SetBinding(FrameworkElement.MarginProperty, marginBinding);
 			InitializeComponent();
 		}
 

@@ -32,9 +32,9 @@ namespace VelneDor.Controls
             InitializeComponent();
             // Must follow InitializeComponent; the idle colours are read from the XAML gradient,
             // not hard-coded.
-            LinearGradientBrush temp = MyButton.Background as LinearGradientBrush;
-            this.IdleT = temp.GradientStops[0].Color;
-            this.IdleB = temp.GradientStops[1].Color;
+            LinearGradientBrush idleBrush = MyButton.Background as LinearGradientBrush;
+            this.IdleT = idleBrush.GradientStops[0].Color;
+            this.IdleB = idleBrush.GradientStops[1].Color;
         }
 
         public string Title { get { return MetroTitle.Text; } set { MetroTitle.Text = value; } }

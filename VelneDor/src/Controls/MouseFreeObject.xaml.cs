@@ -985,21 +985,21 @@ namespace VelneDor.Controls
 
         private static void MFIsEnabledPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            MouseFreeObject w = sender as MouseFreeObject;
+            MouseFreeObject mfo = sender as MouseFreeObject;
             // Disabling does not set IsEnabled; it swaps Input for the grey read-only HideInput,
             // which shows the same Data. The swap only happens when Input is visible, so CheckBox,
             // ComboBox and Label modes keep their layout.
-            if (w.MFIsEnabled)
+            if (mfo.MFIsEnabled)
             {
-                w.Description.Foreground = Brushes.Black;
-                if (w.SaveInputBrushColor == null)
-                    w.Input.Foreground = Brushes.Black;
+                mfo.Description.Foreground = Brushes.Black;
+                if (mfo.SaveInputBrushColor == null)
+                    mfo.Input.Foreground = Brushes.Black;
                 else
-                    w.Input.Foreground = w.SaveInputBrushColor;
-                if (w.HideInput.Visibility == Visibility.Visible)
+                    mfo.Input.Foreground = mfo.SaveInputBrushColor;
+                if (mfo.HideInput.Visibility == Visibility.Visible)
                 {
-                    w.HideInput.Visibility = Visibility.Collapsed;
-                    w.Input.Visibility = Visibility.Visible;
+                    mfo.HideInput.Visibility = Visibility.Collapsed;
+                    mfo.Input.Visibility = Visibility.Visible;
                 }
             }
             else
@@ -1007,13 +1007,13 @@ namespace VelneDor.Controls
                 // The current foreground, such as the red of an override, is saved before greying
                 // so re-enabling restores it. SaveInputBrushColor stays null until the first
                 // disable, and black is used in that case.
-                w.SaveInputBrushColor = w.Input.Foreground;
-                w.Description.Foreground = Brushes.Gray;
-                w.Input.Foreground = Brushes.Gray;
-                if (w.Input.Visibility == Visibility.Visible)
+                mfo.SaveInputBrushColor = mfo.Input.Foreground;
+                mfo.Description.Foreground = Brushes.Gray;
+                mfo.Input.Foreground = Brushes.Gray;
+                if (mfo.Input.Visibility == Visibility.Visible)
                 {
-                    w.HideInput.Visibility = Visibility.Visible;
-                    w.Input.Visibility = Visibility.Collapsed;
+                    mfo.HideInput.Visibility = Visibility.Visible;
+                    mfo.Input.Visibility = Visibility.Collapsed;
                 }
             }
         }
