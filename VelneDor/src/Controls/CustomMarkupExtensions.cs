@@ -167,21 +167,20 @@ namespace VelneDor.Controls
 			// Parameter is four numbers "l,t,r,b", or eight where the last four apply when the
 			// value is false, e.g. "2,2,2,0,1,1,1,1". With only four, false falls back to a
 			// uniform 1.
-			string s = (string)parameter;
-			string[] cc = s.Split(',');
+			string[] numbers = ((string)parameter).Split(',');
 			if ((bool)value || DesignerProperties.GetIsInDesignMode(new DependencyObject()))
 			{
-				return new Thickness(cc[0].ToInt(), cc[1].ToInt(), cc[2].ToInt(), cc[3].ToInt());
+				return new Thickness(numbers[0].ToInt(), numbers[1].ToInt(), numbers[2].ToInt(), numbers[3].ToInt());
 			}
 			else
 			{
-				if (cc.Length == 4)
+				if (numbers.Length == 4)
 				{
 					return new Thickness(1);
 				}
 				else
 				{
-					return new Thickness(cc[4].ToInt(), cc[5].ToInt(), cc[6].ToInt(), cc[7].ToInt());
+					return new Thickness(numbers[4].ToInt(), numbers[5].ToInt(), numbers[6].ToInt(), numbers[7].ToInt());
 				}
 			}
 		}
@@ -197,21 +196,20 @@ namespace VelneDor.Controls
 		{
 			// Same parameter layout as FilingStatusToThickness, but with only four numbers false
 			// falls back to a uniform radius of 2.
-			string s = (string)parameter;
-			string[] cc = s.Split(',');
+			string[] numbers = ((string)parameter).Split(',');
 			if ((bool)value || DesignerProperties.GetIsInDesignMode(new DependencyObject()))
 			{
-				return new CornerRadius(cc[0].ToInt(), cc[1].ToInt(), cc[2].ToInt(), cc[3].ToInt());
+				return new CornerRadius(numbers[0].ToInt(), numbers[1].ToInt(), numbers[2].ToInt(), numbers[3].ToInt());
 			}
 			else
 			{
-				if (cc.Length == 4)
+				if (numbers.Length == 4)
 				{
 					return new CornerRadius(2);
 				}
 				else
 				{
-					return new CornerRadius(cc[4].ToInt(), cc[5].ToInt(), cc[6].ToInt(), cc[7].ToInt());
+					return new CornerRadius(numbers[4].ToInt(), numbers[5].ToInt(), numbers[6].ToInt(), numbers[7].ToInt());
 				}
 			}
 		}
