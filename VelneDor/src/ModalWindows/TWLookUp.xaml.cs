@@ -82,10 +82,10 @@ namespace VelneDor.ModalWindows
                 if (HasController)
                 {
                     var targetCol = dg.Columns[index] as DataGridTextColumn;
-                    var b = targetCol.Binding as Binding;
-                    var propertyName = b.Path.Path;
-                    PropertyInfo t = dg.Items[i].GetType().GetProperty(propertyName);
-                    var rawvalue = t.GetValue(dg.Items[i]);
+                    var binding = targetCol.Binding as Binding;
+                    var propertyName = binding.Path.Path;
+                    PropertyInfo property = dg.Items[i].GetType().GetProperty(propertyName);
+                    var rawvalue = property.GetValue(dg.Items[i]);
                     EntryName = rawvalue as string;
                 }
                 else EntryName = (dg.Items[i] as DataRowView).Row[dg.Columns[index].SortMemberPath].ToString();
