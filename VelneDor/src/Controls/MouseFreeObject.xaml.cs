@@ -1029,8 +1029,7 @@ namespace VelneDor.Controls
             }
             else
             {
-                var elementWithFocus = Keyboard.FocusedElement as UIElement;
-                elementWithFocus.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                (Keyboard.FocusedElement as UIElement).MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
             }
         }
         #endregion

@@ -110,8 +110,7 @@ namespace VelneDor.ModalWindows
         {
             TWLookUp twl = new TWLookUp(Source);
             twl.SearchBox.Focus();
-            DataRowView odrv = twl.ShowDialog();
-            return odrv;
+            return twl.ShowDialog();
         }
 
         /// <summary>
