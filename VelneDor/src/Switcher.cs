@@ -102,12 +102,12 @@ namespace VelneDor
             SelnerelWPFGlobals.UpdateLiveAction = null;
             // The previous page's scroll offset is stored before CurrentScroller is replaced by
             // BaseSwitch.
-            HistoryItem PrevHOS = null;
+            HistoryItem PrevHI = null;
             if (HistoryStack.Count > 0)
             {
-                PrevHOS = HistoryStack.Peek();
+                PrevHI = HistoryStack.Peek();
                 if (CurrentScroller != null)
-                    PrevHOS.ScrollTo = CurrentScroller.VerticalOffset;
+                    PrevHI.ScrollTo = CurrentScroller.VerticalOffset;
             }
 
             // Pushed before BaseSwitch, so the new page's constructor can already set
@@ -115,7 +115,7 @@ namespace VelneDor
             HistoryStack.Push(new HistoryItem(sHistoryName, newPage, parameter));
             if (BaseSwitch(newPage, parameter,dontShow))
             {
-                if (PrevHOS != null)
+                if (PrevHI != null)
                 {
                     //replace the last box with a blue bubble
                     SelnerelWPFGlobals.MainWindow_HistoryPanel.Children.RemoveAt(SelnerelWPFGlobals.MainWindow_HistoryPanel.Children.Count - 1);
@@ -133,7 +133,7 @@ namespace VelneDor
                     TBRarrow.Margin = new System.Windows.Thickness(5);
 
 
-                    HistoryBubble.Text = PrevHOS.Name;
+                    HistoryBubble.Text = PrevHI.Name;
 
                     HistoryBubble.MouseDown += (object source, System.Windows.Input.MouseButtonEventArgs e) =>
                     {
@@ -144,9 +144,9 @@ namespace VelneDor
 
                         while (HistoryStack.Count > iIDX + 2)
                         {
-                            var oTemp = HistoryStack.Pop();
-                            if (oTemp.OnClose != null)
-                                oTemp.OnClose();
+                            var oPopped = HistoryStack.Pop();
+                            if (oPopped.OnClose != null)
+                                oPopped.OnClose();
                             // Each popped entry also drops its panel child, keeping stack and
                             // panel the same length.
                             SelnerelWPFGlobals.MainWindow_HistoryPanel.Children.RemoveAt(SelnerelWPFGlobals.MainWindow_HistoryPanel.Children.Count - 1);
