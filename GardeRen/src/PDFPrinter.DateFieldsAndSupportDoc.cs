@@ -513,7 +513,7 @@ namespace GardeRen
                 // The row's box spans grid columns 3 to 77. The label sits just inside the left
                 // edge and the amount ends at column 76.5.
                 printText((float)3.5, lineiterator - (float)0.05, item1);
-                printNum(76.5f, lineiterator - (float)0.05f, item2, "test");
+                printNum(76.5f, lineiterator - 0.05f, item2, "test");
                 lineiterator++;
             }
         }

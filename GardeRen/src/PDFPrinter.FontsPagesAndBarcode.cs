@@ -270,14 +270,14 @@ namespace GardeRen
             iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(filepath);
             // The image is placed by its lower-left corner, so y + 1 sets its bottom edge one row
             // below the text baseline row y.
-            logo.SetAbsolutePosition((float)((linewidth * 5) / 2 - 3.6f + x * linewidth), docsize.Height - (y + 1) * lineheight);
+            logo.SetAbsolutePosition((linewidth * 5) / 2 - 3.6f + x * linewidth, docsize.Height - (y + 1) * lineheight);
             cb.AddImage(logo);
         }
 
         public static void printBMP(float x, float y, String filepath)
         {
             iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(filepath);
-            logo.SetAbsolutePosition((float)((linewidth * 5) / 2 - 3.6f + x * linewidth), docsize.Height - (y + 1) * lineheight);
+            logo.SetAbsolutePosition((linewidth * 5) / 2 - 3.6f + x * linewidth, docsize.Height - (y + 1) * lineheight);
             cb.AddImage(logo);
         }
 

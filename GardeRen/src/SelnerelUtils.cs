@@ -1127,7 +1127,7 @@ namespace GardeRen
             string sMin = dtNow.Minute.ToString("00");
             string sSec = dtNow.Second.ToString("00");
             //Convert mininseconds to 1/100th to compress them to 2 digits.
-            iMS = (Int32)(Math.Round((float)(SelnerelUtils.SafeDivision(iMS, 10))));
+            iMS = (Int32)(Math.Round(SelnerelUtils.SafeDivision(iMS, 10)));
             string sMS;
             if (iMS < 100)
                 sMS = iMS.ToString("00");
@@ -1800,7 +1800,7 @@ namespace GardeRen
                 {
                     // 2d − 9·floor(d/5) is the digit sum of 2d for d = 0–9: 7 gives 14 − 9 = 5,
                     // which is 1 + 4.
-                    weighted = ((2 * digit) - (int)(digit / 5) * 9);
+                    weighted = ((2 * digit) - (digit / 5) * 9);
                 }
                 else
                 {
