@@ -251,14 +251,12 @@ namespace GardeRen
         {
             // ToString(format) follows the current culture, so the decimal separator can change
             // from one machine to another.
-            string float_to_string = item.ToString(format);
-            barcodeText.Add(Left(float_to_string, length));             // converts float to the specified string then adds it
+            barcodeText.Add(Left(item.ToString(format), length));             // converts float to the specified string then adds it
         }
 
         public static void AddToBarcode(double item, string format, int length)    // overload for doubles
         {
-            String double_to_string = item.ToString(format);
-            barcodeText.Add(Left(double_to_string, length));             // converts double to the specified string then adds it
+            barcodeText.Add(Left(item.ToString(format), length));             // converts double to the specified string then adds it
         }
 
 

@@ -214,8 +214,7 @@ namespace GardeRen
                 // whole.
                 if (Left(sLast, 4) == "THE ")
                     sLast = PDFPrinter.Mid(sLast, 4);
-                string sRetVal = Left(CharKeepAN(sLast, "&"), 4);
-                return sRetVal;
+                return Left(CharKeepAN(sLast, "&"), 4);
             }
             else
             {
@@ -734,8 +733,7 @@ namespace GardeRen
         public static void printCA(float x, float y, int num, string var, int iDigits)
         {
             cb.BeginText();
-            string sString = "999999999999";
-            string sMax = Left(sString, iDigits);
+            string sMax = Left("999999999999", iDigits);
             int nMax = System.Convert.ToInt32(sMax);
             if (fillAll)
             {
@@ -840,9 +838,8 @@ namespace GardeRen
             }
             else if (!testing)
             {
-                float dnum = num;
                 if (!(num == 0))
-                    cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:" + format + "}", dnum), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
+                    cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:" + format + "}", num), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
             }
             else
                 cb.ShowTextAligned(Element.ALIGN_RIGHT, var, linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
@@ -854,9 +851,8 @@ namespace GardeRen
             cb.BeginText();
             if (!testing)
             {
-                double dnum = num;
                 if (!(num == 0))
-                    cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:" + format + "}", dnum), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
+                    cb.ShowTextAligned(Element.ALIGN_RIGHT, string.Format("{0:" + format + "}", num), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
             }
             else
                 cb.ShowTextAligned(Element.ALIGN_RIGHT, var, linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);

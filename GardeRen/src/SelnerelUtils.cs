@@ -143,8 +143,7 @@ namespace GardeRen
             // The result is MM-DD-YYYY only for 6 or 8 digits. Any other length comes back as its
             // digits alone, with separators stripped.
             sDate = NumOnly(sDate);
-            int i = sDate.Length;
-            switch (i)
+            switch (sDate.Length)
             {
                 case 6:
                     if (force20Century)
@@ -366,17 +365,13 @@ namespace GardeRen
             sLast = SelnerelUtilExtensions.UpperCase(sLast);
             if (Left(sLast, 4) == "THE ")
                 sLast = Mid(sLast, 4);
-            string sReturn = Left(CharKeepAN(sLast, ""), 4);
-
-            return sReturn;
+            return Left(CharKeepAN(sLast, ""), 4);
         }
 
         public static string NameControlKeepThe(string sLast)
         {
             sLast = SelnerelUtilExtensions.UpperCase(sLast);
-            string sReturn = Left(CharKeepAN(sLast, ""), 4);
-
-            return sReturn;
+            return Left(CharKeepAN(sLast, ""), 4);
         }
 
         public static string NameControlKeep(string sLast, string sKeep)
@@ -384,9 +379,7 @@ namespace GardeRen
             sLast = SelnerelUtilExtensions.UpperCase(sLast);
             if (Left(sLast, 4) == "THE ")
                 sLast = Mid(sLast, 4);
-            string sReturn = Left(CharKeepAN(sLast, sKeep), 4);
-
-            return sReturn;
+            return Left(CharKeepAN(sLast, sKeep), 4);
         }
 
         /// <summary>
@@ -812,11 +805,7 @@ namespace GardeRen
         /// </summary>
         public static DateTime StringToTDateTime(string sDate)
         {
-            DateTime tReturn = DateTime.Parse(DateFormat(sDate, "MM/DD/YYYY"));
-
-
-
-            return tReturn;
+            return DateTime.Parse(DateFormat(sDate, "MM/DD/YYYY"));
         }
 
         /// <summary>
@@ -936,14 +925,12 @@ namespace GardeRen
 
         public static string SystemDate()
         {
-            DateTime d = DateTime.Now;
-            return d.ToString("MM-dd-yyyy");
+            return DateTime.Now.ToString("MM-dd-yyyy");
         }
 
         public static string SystemTime()
         {
-            DateTime d = DateTime.Now;
-            return d.ToString("HH:mm");
+            return DateTime.Now.ToString("HH:mm");
         }
 
         /// <summary>
@@ -1177,9 +1164,7 @@ namespace GardeRen
             DateTime dt1 = new DateTime(StringToInt(Right(sDate1, 4)), StringToInt(Left(sDate1, 2)), StringToInt(Mid(sDate1, 3, 2)));
             DateTime dt2 = new DateTime(StringToInt(Right(sDate2, 4)), StringToInt(Left(sDate2, 2)), StringToInt(Mid(sDate2, 3, 2)));
             TimeSpan t = dt2 - dt1;
-            Int32 iReturn = (Int32)(t.TotalDays);
-
-            return iReturn;
+            return (Int32)(t.TotalDays);
         }
 
         //Convert numeric hour to corresponding alpha letter
