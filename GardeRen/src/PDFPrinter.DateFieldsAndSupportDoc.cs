@@ -486,7 +486,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     // startSupportDoc resets lineiterator to 6 and redraws the frame, so the
@@ -613,8 +613,8 @@ namespace GardeRen
             cb.SetFontAndSize(bhelvetica, 10);
             // The two-column header is 1.5 rows tall, matching addTitleBreak, so that following
             // rows start on its bottom rule.
-            printText(1, (3 + divider1) / 2, lineiterator + (float)0.25, title1, var);
-            printText(1, (77 + divider1) / 2, lineiterator + (float)0.25, title2);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + (float)0.25, title1, var);
+            printText(Element.ALIGN_CENTER, (77 + divider1) / 2, lineiterator + (float)0.25, title2);
             lineiterator += (float)1.5;
 
 
@@ -636,8 +636,8 @@ namespace GardeRen
             cb.SetLineWidth(.5f);
             cb.Stroke();
             cb.SetFontAndSize(bhelvetica, 10);
-            printText(1, (3 + divider1) / 2, lineiterator + (float)0.25, title1);
-            printText(1, (77 + divider1) / 2, lineiterator + (float)0.25, title2);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + (float)0.25, title1);
+            printText(Element.ALIGN_CENTER, (77 + divider1) / 2, lineiterator + (float)0.25, title2);
             lineiterator += (float)1.5;
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using iTextSharp.text;
 
 
 namespace GardeRen
@@ -25,7 +26,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1.0f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                     document.NewPage();
                     // The cursor goes back to 6 before startSupportDoc runs, because the page
                     // heading is positioned from lineiterator.
@@ -182,30 +183,30 @@ namespace GardeRen
             // is 18 characters, which is over the 7 available. The space at 13 is past 10.5, so
             // the split is "Date" and " Acquired Sold".
             stringBreak(title1, 3, divider1, out one, out two);
-            printText(1, (3 + divider1) / 2, lineiterator + .25f, one);
-            printText(1, (3 + divider1) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title2, divider1, divider2, out one, out two);
-            printText(1, (divider1 + divider2) / 2, lineiterator + .25f, one);
-            printText(1, (divider1 + divider2) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title3, divider2, divider3, out one, out two);
-            printText(1, (divider2 + divider3) / 2, lineiterator + .25f, one);
-            printText(1, (divider2 + divider3) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title4, divider3, divider4, out one, out two);
-            printText(1, (divider3 + divider4) / 2, lineiterator + .25f, one);
-            printText(1, (divider3 + divider4) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title5, divider4, divider5, out one, out two);
-            printText(1, (divider4 + divider5) / 2, lineiterator + .25f, one);
-            printText(1, (divider4 + divider5) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider4 + divider5) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider4 + divider5) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title6, divider5, divider6, out one, out two);
-            printText(1, (divider5 + divider6) / 2, lineiterator + .25f, one);
-            printText(1, (divider5 + divider6) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider5 + divider6) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider5 + divider6) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title7, divider6, divider7, out one, out two);
-            printText(1, (divider6 + divider7) / 2, lineiterator + .25f, one);
-            printText(1, (divider6 + divider7) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider6 + divider7) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider6 + divider7) / 2, 1 + lineiterator + .25f, two);
             // The last title's column runs from the final divider to the right edge at 77.
             stringBreak(title8, divider7, 77, out one, out two);
-            printText(1, (77 + divider7) / 2, lineiterator + .25f, one);
-            printText(1, (77 + divider7) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (77 + divider7) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (77 + divider7) / 2, 1 + lineiterator + .25f, two);
 
 
             // No page break check is done here. A header drawn near the bottom of a page can run
@@ -228,7 +229,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1.0f);
                     cb.SetFontAndSize(ihelvetica, 7);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -287,7 +288,7 @@ namespace GardeRen
                 // The item3 number ends 2.5 columns left of divider3, leaving room for the "%"
                 // printed just inside that divider. Together they read as a percentage.
                 printNum(divider3 - 2.5f, lineiterator - 0.05f, item3, "test");
-                printText(2, divider3 - 0.5f, lineiterator - 0.05f, "%");
+                printText(Element.ALIGN_RIGHT, divider3 - 0.5f, lineiterator - 0.05f, "%");
                 printNum(divider4 - 0.5f, lineiterator - 0.05f, item4, "test");
                 printNum(divider5 - 0.5f, lineiterator - 0.05f, item5, "test");
                 // The item6 and item7 cells are text, so they are placed at the left of their
@@ -368,33 +369,33 @@ namespace GardeRen
             string one;
             string two;
             stringBreak(title1, 3, divider1, out one, out two);
-            printText(1, (3 + divider1) / 2, lineiterator + .25f, one);
-            printText(1, (3 + divider1) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title2, divider1, divider2, out one, out two);
-            printText(1, (divider1 + divider2) / 2, lineiterator + .25f, one);
-            printText(1, (divider1 + divider2) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title3, divider2, divider3, out one, out two);
-            printText(1, (divider2 + divider3) / 2, lineiterator + .25f, one);
-            printText(1, (divider2 + divider3) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title4, divider3, divider4, out one, out two);
-            printText(1, (divider3 + divider4) / 2, lineiterator + .25f, one);
-            printText(1, (divider3 + divider4) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title5, divider4, divider5, out one, out two);
-            printText(1, (divider4 + divider5) / 2, lineiterator + .25f, one);
-            printText(1, (divider4 + divider5) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider4 + divider5) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider4 + divider5) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title6, divider5, divider6, out one, out two);
-            printText(1, (divider5 + divider6) / 2, lineiterator + .25f, one);
-            printText(1, (divider5 + divider6) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider5 + divider6) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider5 + divider6) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title7, divider6, divider7, out one, out two);
-            printText(1, (divider6 + divider7) / 2, lineiterator + .25f, one);
-            printText(1, (divider6 + divider7) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider6 + divider7) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider6 + divider7) / 2, 1 + lineiterator + .25f, two);
             stringBreak(title8, divider7, divider8, out one, out two);
-            printText(1, (divider7 + divider8) / 2, lineiterator + .25f, one);
-            printText(1, (divider7 + divider8) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (divider7 + divider8) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (divider7 + divider8) / 2, 1 + lineiterator + .25f, two);
             // The ninth title's column spans from divider8 to the right edge at 77.
             stringBreak(title9, divider8, 77, out one, out two);
-            printText(1, (77 + divider8) / 2, lineiterator + .25f, one);
-            printText(1, (77 + divider8) / 2, 1 + lineiterator + .25f, two);
+            printText(Element.ALIGN_CENTER, (77 + divider8) / 2, lineiterator + .25f, one);
+            printText(Element.ALIGN_CENTER, (77 + divider8) / 2, 1 + lineiterator + .25f, two);
 
 
             lineiterator += 2.5f;
@@ -413,7 +414,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1.0f);
                     cb.SetFontAndSize(ihelvetica, 7);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -472,7 +473,7 @@ namespace GardeRen
                 printText(3.5f, lineiterator - 0.05f, item1);
                 printText(divider1 + 0.5f, lineiterator - 0.05f, item2);
                 printNum(divider3 - 2.5f, lineiterator - 0.05f, item3, "test");
-                printText(2, divider3 - 0.5f, lineiterator - 0.05f, "%");
+                printText(Element.ALIGN_RIGHT, divider3 - 0.5f, lineiterator - 0.05f, "%");
                 printNum(divider4 - 0.5f, lineiterator - 0.05f, item4, "test");
                 printNum(divider5 - 0.5f, lineiterator - 0.05f, item5, "test");
                 printText(divider5 + 0.5f, lineiterator - 0.05f, item6);
@@ -555,7 +556,7 @@ namespace GardeRen
             cb.Stroke();
 
             cb.SetFontAndSize(bhelvetica, 9);
-            printText(0, 4, lineiterator - 0.05f, "Total Gain/Loss");
+            printText(Element.ALIGN_LEFT, 4, lineiterator - 0.05f, "Total Gain/Loss");
             // The amount is right-aligned half a column inside the right edge, matching the last
             // amount column of the data rows.
             printNum(76.5f, lineiterator - 0.05f, total, "total");

@@ -27,7 +27,7 @@ namespace GardeRen
                 cb.SetFontAndSize(ihelvetica, 9f);
                 // The note is printed on the last line used, slightly raised by the same 0.05
                 // offset that all cell text in this file uses.
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 // Nothing is stroked before this point on the old page. The note is placed with
                 // printText, so it is written to the old page before NewPage is called.
                 document.NewPage();
@@ -117,7 +117,7 @@ namespace GardeRen
             {
                 cb.SetColorFill(Black, 1f);
                 cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 document.NewPage();
                 lineiterator = 6.0f;
                 startSupportDoc(docTitle, Name, Num);
@@ -183,7 +183,7 @@ namespace GardeRen
             {
                 cb.SetColorFill(Black, 1f);
                 cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 document.NewPage();
                 lineiterator = 6.0f;
                 startSupportDoc(docTitle, Name, Num);
@@ -243,7 +243,7 @@ namespace GardeRen
             {
                 cb.SetColorFill(Black, 1f);
                 cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 document.NewPage();
                 lineiterator = 6.0f;
                 startSupportDoc(docTitle, Name, Num);
@@ -310,7 +310,7 @@ namespace GardeRen
             {
                 cb.SetColorFill(Black, 1f);
                 cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 document.NewPage();
                 lineiterator = 6.0f;
                 startSupportDoc(docTitle, Name, Num);
@@ -369,7 +369,7 @@ namespace GardeRen
             {
                 cb.SetColorFill(Black, 1f);
                 cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 document.NewPage();
                 lineiterator = 6.0f;
                 startSupportDoc(docTitle, Name, Num);
@@ -432,7 +432,7 @@ namespace GardeRen
             {
                 cb.SetColorFill(Black, 1f);
                 cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                 document.NewPage();
                 lineiterator = 6.0f;
                 startSupportDoc(docTitle, Name, Num);
@@ -501,7 +501,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1f);
                     cb.SetFontAndSize(ihelvetica, 9f);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6.0f;
                     startSupportDoc(docTitle, Name, Num);

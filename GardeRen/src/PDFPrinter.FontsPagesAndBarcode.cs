@@ -64,7 +64,7 @@ namespace GardeRen
             // lineiterator is raised before the text and again after it, so this total takes two
             // rows and the text sits inside the box.
             lineiterator++;
-            printText(0, 4, lineiterator - 0.05f, sDescription, "sDescription");
+            printText(Element.ALIGN_LEFT, 4, lineiterator - 0.05f, sDescription, "sDescription");
             printDouble(divider2 - 0.5f, (lineiterator - 0.05f), total1, "###.000", "float");
             printNum(divider3 - 0.5f, (lineiterator - 0.05f), total2, "test");
             printNum(divider4 - 0.5f, (lineiterator - 0.05f), total3, "test");
@@ -91,7 +91,7 @@ namespace GardeRen
             cb.Stroke();
             cb.SetFontAndSize(bhelvetica, 9);
 
-            printText(0, 4, lineiterator - 0.05f, sDescription, "sDescription");
+            printText(Element.ALIGN_LEFT, 4, lineiterator - 0.05f, sDescription, "sDescription");
             printNum(76.5f, (lineiterator - 0.05f), total, "total");
             lineiterator++;
         }
@@ -109,9 +109,9 @@ namespace GardeRen
                 cb.SetColorFill(Gray, 1.0f);
                 cb.SetFontAndSize(bhelvetica, 48);
                 cb.BeginText();
-                // Alignment 1 centers the text at column 40, and 52.3 is the rotation in degrees,
+                // ALIGN_CENTER centers the text at column 40, and 52.3 is the rotation in degrees,
                 // which gives the diagonal mark.
-                cb.ShowTextAligned(1, text, ((linewidth * 5) / 2 - 3.6f) + (40f * linewidth), docsize.Height - (32f * lineheight) - (2 * lineheight - 2), 52.3f);
+                cb.ShowTextAligned(Element.ALIGN_CENTER, text, ((linewidth * 5) / 2 - 3.6f) + (40f * linewidth), docsize.Height - (32f * lineheight) - (2 * lineheight - 2), 52.3f);
                 cb.EndText();
                 cb.RestoreState();
             }
@@ -152,15 +152,15 @@ namespace GardeRen
                 ssn = regex.Replace(ssn, "");                       // removes non alphanumeric characters
                 // The SSN must still hold nine characters after masking and stripping, or
                 // Substring throws; "123-45-6789" prints as XXX, XX and 6789.
-                cb.ShowTextAligned(0, ssn.Substring(0,3), (linewidth * 5) / 2    - 3.6f + x * linewidth,                   docsize.Height - y * lineheight - (2 * lineheight - 2), 0);
+                cb.ShowTextAligned(Element.ALIGN_LEFT, ssn.Substring(0,3), (linewidth * 5) / 2    - 3.6f + x * linewidth,                   docsize.Height - y * lineheight - (2 * lineheight - 2), 0);
                 // The second group starts 3 columns after x and the third 5 columns after x;
                 // spacing widens each gap so the groups can line up with printed boxes.
-                cb.ShowTextAligned(0, ssn.Substring(3,2), (linewidth * 5) / 2    - 3.6f + (x + 3 + spacing) * linewidth,     docsize.Height - y * lineheight -(2 * lineheight - 2), 0);
-                cb.ShowTextAligned(0, ssn.Substring(5,4), (linewidth * 5) / 2    - 3.6f + (x + 5 + (2 * spacing)) * linewidth, docsize.Height - y * lineheight - (2 * lineheight - 2), 0);
+                cb.ShowTextAligned(Element.ALIGN_LEFT, ssn.Substring(3,2), (linewidth * 5) / 2    - 3.6f + (x + 3 + spacing) * linewidth,     docsize.Height - y * lineheight -(2 * lineheight - 2), 0);
+                cb.ShowTextAligned(Element.ALIGN_LEFT, ssn.Substring(5,4), (linewidth * 5) / 2    - 3.6f + (x + 5 + (2 * spacing)) * linewidth, docsize.Height - y * lineheight - (2 * lineheight - 2), 0);
             }
             else if (testing)
             {
-                cb.ShowTextAligned(0, var, (linewidth * 5) / 2 - 3.6f + x * linewidth, docsize.Height - y * lineheight - (2 * lineheight - 2), 0);
+                cb.ShowTextAligned(Element.ALIGN_LEFT, var, (linewidth * 5) / 2 - 3.6f + x * linewidth, docsize.Height - y * lineheight - (2 * lineheight - 2), 0);
             }
             cb.EndText();
         }

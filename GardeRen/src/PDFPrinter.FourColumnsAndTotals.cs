@@ -39,12 +39,12 @@ namespace GardeRen
             cb.SetFontAndSize(helvetica, 10f);
             // Only the first title is anchored at a fixed position, column 3. The other three are
             // placed at the midpoint between their bounding dividers.
-            printText(0, 3f, lineiterator + 0.25f, title1);
+            printText(Element.ALIGN_LEFT, 3f, lineiterator + 0.25f, title1);
             // The midpoint of the two dividers is used as the title's anchor. For example,
             // dividers 30 and 50 give 40.
-            printText(1, (divider1 + divider2) / 2f, lineiterator + 0.25f, title2);
-            printText(1, (divider2 + divider3) / 2f, lineiterator + 0.25f, title3);
-            printText(1, (77f + divider3) / 2f, lineiterator + 0.25f, title4);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2f, lineiterator + 0.25f, title2);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2f, lineiterator + 0.25f, title3);
+            printText(Element.ALIGN_CENTER, (77f + divider3) / 2f, lineiterator + 0.25f, title4);
 
             // The header band is 1.5 lines tall, so lineiterator moves by the same amount. The
             // next row's top edge then meets this band's bottom rule.
@@ -80,10 +80,10 @@ namespace GardeRen
             cb.SetFontAndSize(bhelvetica, 10f);
             // The first title is centred between the left edge at column 3 and divider1. For
             // example, a divider1 of 25 gives 14.
-            printText(1, (3 + divider1) / 2, lineiterator + 0.25f, title1);
-            printText(1, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
-            printText(1, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
-            printText(1, (77f + divider3) / 2, lineiterator + 0.25f, title4);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + 0.25f, title1);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
+            printText(Element.ALIGN_CENTER, (77f + divider3) / 2, lineiterator + 0.25f, title4);
 
             lineiterator += 1.5f;
         }
@@ -96,7 +96,7 @@ namespace GardeRen
             cb.SetFontAndSize(helvetica, 9f);
             if(lineiterator >= 59) {
                 cb.SetColorFill(Black, 1f); cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
 
                 // The page check runs before any ruling, so a row is never split across pages.
                 // Once lineiterator reaches 59 the remaining rows of the section go onto a fresh
@@ -141,7 +141,7 @@ namespace GardeRen
             cb.SetLineWidth(0.5f);
             cb.Stroke();
 
-            printText(0, 4f, lineiterator - 0.05f, item1, "item1"); printText(divider1, lineiterator - 0.05f, item2, "item2");
+            printText(Element.ALIGN_LEFT, 4f, lineiterator - 0.05f, item1, "item1"); printText(divider1, lineiterator - 0.05f, item2, "item2");
             printText(divider2, lineiterator - 0.05f, item3, "item3"); printText(divider3, lineiterator - 0.05f, item4, "item4");
 
             // A row always advances exactly one line. The page check compares against this running
@@ -157,7 +157,7 @@ namespace GardeRen
             cb.SetFontAndSize(helvetica, 9f);
             if(lineiterator >= 59) {
                 cb.SetColorFill(Black, 1f); cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
 
                 document.NewPage();
                 lineiterator = 6;
@@ -184,7 +184,7 @@ namespace GardeRen
             cb.SetLineWidth(0.5f);
             cb.Stroke();
 
-            printText(0, 4f, lineiterator - 0.05f, item1, "item1"); printText(divider1, lineiterator - 0.05f, item2, "item2");
+            printText(Element.ALIGN_LEFT, 4f, lineiterator - 0.05f, item1, "item1"); printText(divider1, lineiterator - 0.05f, item2, "item2");
             printText(divider2, lineiterator - 0.05f, item3, "item3"); printNum(77f, lineiterator - 0.05f, item4, "item4");
 
             lineiterator++;
@@ -199,7 +199,7 @@ namespace GardeRen
             cb.SetFontAndSize(helvetica, 9f);
             if(lineiterator >= 59) {
                 cb.SetColorFill(Black, 1f); cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
 
                 document.NewPage();
                 lineiterator = 6;
@@ -226,7 +226,7 @@ namespace GardeRen
             cb.SetLineWidth(0.5f);
             cb.Stroke();
 
-            printText(0, 4f, lineiterator - 0.05f, item1, "item1"); printNum(divider2, lineiterator - 0.05f, item2, "item2");
+            printText(Element.ALIGN_LEFT, 4f, lineiterator - 0.05f, item1, "item1"); printNum(divider2, lineiterator - 0.05f, item2, "item2");
             printNum(divider3, lineiterator - 0.05f, item3, "item3"); printNum(77f, lineiterator - 0.05f, item4, "item4");
 
             lineiterator++;
@@ -240,7 +240,7 @@ namespace GardeRen
             cb.SetFontAndSize(helvetica, 9f);
             if(lineiterator >= 59) {
                 cb.SetColorFill(Black, 1f); cb.SetFontAndSize(ihelvetica, 9f);
-                printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page...");
+                printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page...");
 
                 document.NewPage();
                 lineiterator = 6;
@@ -300,7 +300,7 @@ namespace GardeRen
             cb.Stroke();
             
             cb.SetFontAndSize(bhelvetica, 9f);
-            printText(0, 4f, lineiterator - 0.05f, name);
+            printText(Element.ALIGN_LEFT, 4f, lineiterator - 0.05f, name);
             // The two totals are placed at divider2 and at column 77, the same positions the
             // numeric row overloads use for those columns.
             printNum(divider2, lineiterator - 0.05f, item1, "item1"); printNum(77f, lineiterator - 0.05f, item2, "item2");
@@ -331,7 +331,7 @@ namespace GardeRen
             cb.Stroke();
 
             cb.SetFontAndSize(bhelvetica, 9f);
-            printText(0, 4f, lineiterator - 0.05f, name);
+            printText(Element.ALIGN_LEFT, 4f, lineiterator - 0.05f, name);
             printNum(divider2, lineiterator - 0.05f, item1, "item1"); printNum(divider3, lineiterator - 0.05f, item2, "item2");
             printNum(77f, lineiterator - 0.05f, item3, "item3");
 
@@ -361,7 +361,7 @@ namespace GardeRen
             cb.Stroke();
 
             cb.SetFontAndSize(bhelvetica, 9f);
-            printText(0, 4f, lineiterator - 0.05f, "TOTALS");
+            printText(Element.ALIGN_LEFT, 4f, lineiterator - 0.05f, "TOTALS");
             printNum(divider2, lineiterator - 0.05f, item1, "test"); printNum(divider3, lineiterator - 0.05f, item2, "test");
             printNum(77f, lineiterator - 0.05f, item3, "test");
 
@@ -400,11 +400,11 @@ namespace GardeRen
             cb.Stroke();
 
             cb.SetFontAndSize(bhelvetica, 10f);
-            printText(1, (3 + divider1) / 2, lineiterator + 0.25f, title1);
-            printText(1, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
-            printText(1, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
-            printText(1, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
-            printText(1, (77f + divider4) / 2, lineiterator + 0.25f, title5);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + 0.25f, title1);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
+            printText(Element.ALIGN_CENTER, (77f + divider4) / 2, lineiterator + 0.25f, title5);
 
             // This header has the same 1.5-line height as the four-column headers, so rows follow
             // it in the same way.

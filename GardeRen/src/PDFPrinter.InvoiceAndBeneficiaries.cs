@@ -29,10 +29,10 @@ namespace GardeRen
             cb.SetLineWidth((float)1.3);
             cb.Stroke();
             cb.SetFontAndSize(bhelvetica, 9);
-            // Alignment 1 centres the label midway between divider5 and divider6. Both dividers
+            // ALIGN_CENTER centres the label midway between divider5 and divider6. Both dividers
             // are fields that the caller must set beforehand. The y value is 0.05 of a line above
             // the row index, which keeps the text baseline just inside the box.
-            printText(1, (divider5 + divider6) / 2, lineiterator - (float)0.05, "TOTAL");
+            printText(Element.ALIGN_CENTER, (divider5 + divider6) / 2, lineiterator - (float)0.05, "TOTAL");
             // The amount is placed at column 76.5, half a column inside the right edge at 77.
             // Every total and amount in this file uses that same right-aligned column.
             printNum((float)76.5, lineiterator - (float)0.05, total, "total");
@@ -170,24 +170,24 @@ namespace GardeRen
             // Fill is reset to Black before any text is written. The last fill set above was
             // lightG, and text is painted with the fill colour.
             cb.SetColorFill(Black, 1);
-            // The header labels use alignment 2 and end at column 65. Their values are expected to
+            // The header labels use ALIGN_RIGHT and end at column 65. Their values are expected to
             // the right of that column.
-            printText(2, 65, 11, "Invoice No. :");
-            printText(2, 65, 12, "Invoice Date:");
-            printText(2, 65, 13, "Terms:");
+            printText(Element.ALIGN_RIGHT, 65, 11, "Invoice No. :");
+            printText(Element.ALIGN_RIGHT, 65, 12, "Invoice Date:");
+            printText(Element.ALIGN_RIGHT, 65, 13, "Terms:");
             cb.SetFontAndSize(bhelvetica, 10);
-            printText(0, 3.5f, 17.5f, "Account No.");
+            printText(Element.ALIGN_LEFT, 3.5f, 17.5f, "Account No.");
             cb.SetFontAndSize(bhelvetica, 14);
-            printText(1, 40, 20, "INVOICE");
+            printText(Element.ALIGN_CENTER, 40, 20, "INVOICE");
             cb.SetFontAndSize(bhelvetica, 10);
-            printText(1, (float)7.5, 22.5f, "Date");
-            printText(1, (float)38.5, 22.5f, "Description");
-            printText(1, (float)71.5, 22.5f, "Amount");
-            printText(0, (float)3.5, 55, "Remarks:");
-            printText(1, 59, 55.5f, "Invoice Amount");
-            printText(1, 59, 57.5f, "Sales Tax");
-            printText(1, 59, 58.5f, "Amt. Received");
-            printText(1, 59, 60.5f, "Total Invoice");
+            printText(Element.ALIGN_CENTER, (float)7.5, 22.5f, "Date");
+            printText(Element.ALIGN_CENTER, (float)38.5, 22.5f, "Description");
+            printText(Element.ALIGN_CENTER, (float)71.5, 22.5f, "Amount");
+            printText(Element.ALIGN_LEFT, (float)3.5, 55, "Remarks:");
+            printText(Element.ALIGN_CENTER, 59, 55.5f, "Invoice Amount");
+            printText(Element.ALIGN_CENTER, 59, 57.5f, "Sales Tax");
+            printText(Element.ALIGN_CENTER, 59, 58.5f, "Amt. Received");
+            printText(Element.ALIGN_CENTER, 59, 60.5f, "Total Invoice");
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
                     // The cursor is reset to row 6 before the header is redrawn, because
                     // startSupportDoc and the title that follows both print relative to
                     // lineiterator.
@@ -279,7 +279,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
                     document.NewPage(); lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
                     cb.SetColorFill(Black, 1);
@@ -327,7 +327,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
+                    printText(Element.ALIGN_RIGHT, (float)76.5, lineiterator - (float)0.05, "Continued on next page...");
                     document.NewPage(); lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
                     cb.SetColorFill(Black, 1);
@@ -362,9 +362,9 @@ namespace GardeRen
                 printText(divider1 + (float)0.5, lineiterator - (float)0.05, sIDNO, @"asSchK1T[i][0]");
                 printText(divider2 + (float)0.5, lineiterator - (float)0.05, sType, @"asSchK1T[i][0]");
                 if (abAR4PT == true)
-                    printText(2, (float)76.5, lineiterator - (float)0.05, @"YES", @"abSchK1T[i][0]");
+                    printText(Element.ALIGN_RIGHT, (float)76.5, lineiterator - (float)0.05, @"YES", @"abSchK1T[i][0]");
                 else
-                    printText(2, (float)76.5, lineiterator - (float)0.05, @"NO", @"abSchK1T[i][0]");
+                    printText(Element.ALIGN_RIGHT, (float)76.5, lineiterator - (float)0.05, @"NO", @"abSchK1T[i][0]");
                 // The text occupies rows 1 to 3, and the cursor then jumps by 2. The method
                 // advances five lines in all, matching the five-line box drawn above.
                 lineiterator += 2;
@@ -390,7 +390,7 @@ namespace GardeRen
             cb.LineTo(linewidth * (float)5 / 2 - (float)3.6 + 77 * linewidth, docsize.Height - lineiterator * lineheight - 2 * lineheight);
             cb.Stroke();
             cb.SetFontAndSize(bhelvetica, 9);
-            printText(0, 4, lineiterator - (float)0.05, sDescription, "sDescription");
+            printText(Element.ALIGN_LEFT, 4, lineiterator - (float)0.05, sDescription, "sDescription");
             printNum(76.5f, lineiterator - (float)0.05, total, "total");
             lineiterator += 1;
         }
@@ -415,7 +415,7 @@ namespace GardeRen
             cb.LineTo(linewidth * (float)5 / 2 - (float)3.6 + 77 * linewidth, docsize.Height - lineiterator * lineheight - 2 * lineheight);
             cb.Stroke();
             cb.SetFontAndSize(bhelvetica, 9);
-            printText(0, 4, lineiterator - (float)0.05, sDescription, "sDescription");
+            printText(Element.ALIGN_LEFT, 4, lineiterator - (float)0.05, sDescription, "sDescription");
             printNum(76.5f, lineiterator - (float)0.05, total, "total");
             lineiterator += 1;
         }
@@ -444,7 +444,7 @@ namespace GardeRen
             cb.LineTo(linewidth * (float)5 / 2 - (float)3.6 + 77 * linewidth, docsize.Height - lineiterator * lineheight - 2 * lineheight);
             cb.Stroke();
             cb.SetFontAndSize(bhelvetica, 9);
-            printText(0, 4, lineiterator - (float)0.05, sDescription, "sDescription");
+            printText(Element.ALIGN_LEFT, 4, lineiterator - (float)0.05, sDescription, "sDescription");
             printNum(divider2 - (float)0.5, lineiterator - (float)0.05, total, "total");
             printNum(76.5f, lineiterator - (float)0.05, total2, "total2");
             lineiterator += 1;

@@ -24,7 +24,7 @@ namespace GardeRen
                     cb.SetFontAndSize(ihelvetica, 9);
                     // This has to come before NewPage so the note lands at the foot of the page
                     // that just filled.
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
                     document.NewPage(); //Add new page, set back to top and print continue message
                     // The body restarts at line 6 on every new page, below whatever
                     // startSupportDoc draws, so that call runs after the reset.
@@ -109,7 +109,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
                     document.NewPage(); //Add new page, set back to top and print continue message
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -188,11 +188,11 @@ namespace GardeRen
             cb.SetFontAndSize(bhelvetica, 10);
             // Each title is centred between its two bounding x positions. For example, with x1 =
             // 20, title1 is centred at (3 + 20) / 2 = 11.5.
-            printText(1, (3 + divider1) / 2, lineiterator + 0.25f, title1);
-            printText(1, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
-            printText(1, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
-            printText(1, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
-            printText(1, (77 + divider4) / 2, lineiterator + 0.25f, title5);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + 0.25f, title1);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
+            printText(Element.ALIGN_CENTER, (77 + divider4) / 2, lineiterator + 0.25f, title5);
             lineiterator += 1.5f;
         }
 
@@ -225,11 +225,11 @@ namespace GardeRen
             cb.Stroke();
 
             cb.SetFontAndSize(bhelvetica, 10);
-            printText(1, (3 + divider1) / 2, lineiterator + 0.25f, title1);
-            printText(1, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
-            printText(1, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
-            printText(1, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
-            printText(1, (77 + divider4) / 2, lineiterator + 0.25f, title5);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + 0.25f, title1);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
+            printText(Element.ALIGN_CENTER, (77 + divider4) / 2, lineiterator + 0.25f, title5);
             lineiterator += 1.5f;
         }
 
@@ -272,12 +272,12 @@ namespace GardeRen
             // The outer columns are bounded by the fixed edges 3 and 77, and the inner ones by
             // neighbouring dividers. For example, with x5 = 65 the sixth title is centred at (77 +
             // 65) / 2 = 71.
-            printText(1, (3 + divider1) / 2, lineiterator + 0.25f, title1);
-            printText(1, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
-            printText(1, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
-            printText(1, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
-            printText(1, (divider4 + divider5) / 2, lineiterator + 0.25f, title5);
-            printText(1, (77 + divider5) / 2, lineiterator + 0.25f, title6);
+            printText(Element.ALIGN_CENTER, (3 + divider1) / 2, lineiterator + 0.25f, title1);
+            printText(Element.ALIGN_CENTER, (divider1 + divider2) / 2, lineiterator + 0.25f, title2);
+            printText(Element.ALIGN_CENTER, (divider2 + divider3) / 2, lineiterator + 0.25f, title3);
+            printText(Element.ALIGN_CENTER, (divider3 + divider4) / 2, lineiterator + 0.25f, title4);
+            printText(Element.ALIGN_CENTER, (divider4 + divider5) / 2, lineiterator + 0.25f, title5);
+            printText(Element.ALIGN_CENTER, (77 + divider5) / 2, lineiterator + 0.25f, title6);
             lineiterator += 1.5f;
         }
 
@@ -295,7 +295,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
                     document.NewPage(); //Add new page, set back to top and print continue message
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -356,7 +356,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(2, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
+                    printText(Element.ALIGN_RIGHT, 76.5f, lineiterator - 0.05f, "Continued on next page..."); //Add message to bottom corner of the page telling them to continue
                     document.NewPage(); //Add new page, set back to top and print continue message
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);

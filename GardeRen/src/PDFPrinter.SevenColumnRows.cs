@@ -28,7 +28,7 @@ namespace GardeRen
                     PDFPrinter.cb.SetFontAndSize(ihelvetica, 9);
                     // This must come before NewPage so the note lands on the page being closed, on
                     // the line the row would have used.
-                    PDFPrinter.printText(2, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
+                    PDFPrinter.printText(Element.ALIGN_RIGHT, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
                     PDFPrinter.document.NewPage();
                     // startSupportDoc runs with the cursor at 6. The continuation title below goes
                     // on whatever line it leaves lineiterator at.
@@ -136,7 +136,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     PDFPrinter.cb.SetFontAndSize(ihelvetica, 9);
-                    PDFPrinter.printText(2, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
+                    PDFPrinter.printText(Element.ALIGN_RIGHT, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
                     PDFPrinter.document.NewPage();
                     PDFPrinter.lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -210,7 +210,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     PDFPrinter.cb.SetFontAndSize(ihelvetica, 9);
-                    PDFPrinter.printText(2, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
+                    PDFPrinter.printText(Element.ALIGN_RIGHT, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
                     PDFPrinter.document.NewPage();
                     PDFPrinter.lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -284,7 +284,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     PDFPrinter.cb.SetFontAndSize(ihelvetica, 9);
-                    PDFPrinter.printText(2, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
+                    PDFPrinter.printText(Element.ALIGN_RIGHT, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
                     PDFPrinter.document.NewPage();
                     PDFPrinter.lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -356,7 +356,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     PDFPrinter.cb.SetFontAndSize(ihelvetica, 9);
-                    PDFPrinter.printText(2, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
+                    PDFPrinter.printText(Element.ALIGN_RIGHT, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
                     PDFPrinter.document.NewPage();
                     PDFPrinter.lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -429,7 +429,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1);
                     PDFPrinter.cb.SetFontAndSize(ihelvetica, 9);
-                    PDFPrinter.printText(2, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
+                    PDFPrinter.printText(Element.ALIGN_RIGHT, 76.5f, PDFPrinter.lineiterator - 0.05f, "Continued on next page...");
                     PDFPrinter.document.NewPage();
                     PDFPrinter.lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -472,7 +472,7 @@ namespace GardeRen
                 cb.Stroke();
 
                 //item fill
-                PDFPrinter.printText(1, ((3 + divider1) / 2) - 0.5f, PDFPrinter.lineiterator - 0.05f, item1.ToString());
+                PDFPrinter.printText(Element.ALIGN_CENTER, ((3 + divider1) / 2) - 0.5f, PDFPrinter.lineiterator - 0.05f, item1.ToString());
                 // The call above places item1 from the middle of cell one: ((3 + divider1)/2) -
                 // 0.5, which is 7.5 when divider1 is 13. item2 uses "###.000". Under .NET custom
                 // numeric formatting this keeps three decimals and drops a leading zero, so 0.5

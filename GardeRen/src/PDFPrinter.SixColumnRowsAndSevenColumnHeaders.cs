@@ -36,7 +36,7 @@ namespace GardeRen
                     cb.SetFontAndSize(ihelvetica, 9);
                     // This note is set in the italic font selected just above. It must be printed
                     // before NewPage, or it would land on the new page.
-                    printText(  2, 76.5f, lineiterator - .05f, "Continued on next page...");
+                    printText(  Element.ALIGN_RIGHT, 76.5f, lineiterator - .05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -116,7 +116,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1.0f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(  2, 76.5f, lineiterator - .05f, "Continued on next page...");
+                    printText(  Element.ALIGN_RIGHT, 76.5f, lineiterator - .05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -177,7 +177,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1.0f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(  2, 76.5f, lineiterator - .05f, "Continued on next page...");
+                    printText(  Element.ALIGN_RIGHT, 76.5f, lineiterator - .05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -239,7 +239,7 @@ namespace GardeRen
                 {
                     cb.SetColorFill(Black, 1.0f);
                     cb.SetFontAndSize(ihelvetica, 9);
-                    printText(  2, 76.5f, lineiterator - .05f, "Continued on next page...");
+                    printText(  Element.ALIGN_RIGHT, 76.5f, lineiterator - .05f, "Continued on next page...");
                     document.NewPage();
                     lineiterator = 6;
                     startSupportDoc(docTitle, Name, Num);
@@ -325,13 +325,13 @@ namespace GardeRen
             // divider6 and 77.
             cb.SetFontAndSize(bhelvetica, 9);
             // Text sits at lineiterator + 0.25, inside the 1.5-line band.
-            printText(  1, ((3f + divider1) / 2), lineiterator + 0.25f, title1);
-            printText(  1, ((divider1 + divider2) / 2), lineiterator + 0.25f, title2);
-            printText(  1, ((divider2 + divider3) / 2), lineiterator + 0.25f, title3);
-            printText(  1, ((divider3 + divider4) / 2), lineiterator + 0.25f, title4);
-            printText(  1, ((divider4 + divider5) / 2), lineiterator + 0.25f, title5);
-            printText(  1, ((divider5 + divider6) / 2), lineiterator + 0.25f, title6);
-            printText(  1, ((77 + divider6) / 2), lineiterator + 0.25f, title7);
+            printText(  Element.ALIGN_CENTER, ((3f + divider1) / 2), lineiterator + 0.25f, title1);
+            printText(  Element.ALIGN_CENTER, ((divider1 + divider2) / 2), lineiterator + 0.25f, title2);
+            printText(  Element.ALIGN_CENTER, ((divider2 + divider3) / 2), lineiterator + 0.25f, title3);
+            printText(  Element.ALIGN_CENTER, ((divider3 + divider4) / 2), lineiterator + 0.25f, title4);
+            printText(  Element.ALIGN_CENTER, ((divider4 + divider5) / 2), lineiterator + 0.25f, title5);
+            printText(  Element.ALIGN_CENTER, ((divider5 + divider6) / 2), lineiterator + 0.25f, title6);
+            printText(  Element.ALIGN_CENTER, ((77 + divider6) / 2), lineiterator + 0.25f, title7);
             // Advancing by 1.5 matches the band height, so the first row's top edge falls exactly
             // on the header's bottom edge. This method does no page break check of its own.
             lineiterator += 1.5f;
@@ -376,27 +376,27 @@ namespace GardeRen
             // line lower, both centred in the cell. The same two variables are reused for every
             // column, so each title is printed before the next stringBreak call.
             stringBreak(title1, 3, divider1, out one, out two);
-            printText(  1, ((3f + divider1) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((3f + divider1) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((3f + divider1) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((3f + divider1) / 2), 1 + lineiterator + 0.25f, two);
             stringBreak(title2, divider1, divider2, out one, out two);
-            printText(  1, ((divider1 + divider2) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((divider1 + divider2) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((divider1 + divider2) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((divider1 + divider2) / 2), 1 + lineiterator + 0.25f, two);
             stringBreak(title3, divider2, divider3, out one, out two);
-            printText(  1, ((divider2 + divider3) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((divider2 + divider3) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((divider2 + divider3) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((divider2 + divider3) / 2), 1 + lineiterator + 0.25f, two);
             stringBreak(title4, divider3, divider4, out one, out two);
-            printText(  1, ((divider3 + divider4) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((divider3 + divider4) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((divider3 + divider4) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((divider3 + divider4) / 2), 1 + lineiterator + 0.25f, two);
             stringBreak(title5, divider4, divider5, out one, out two);
-            printText(  1, ((divider4 + divider5) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((divider4 + divider5) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((divider4 + divider5) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((divider4 + divider5) / 2), 1 + lineiterator + 0.25f, two);
             stringBreak(title6, divider5, divider6, out one, out two);
-            printText(  1, ((divider5 + divider6) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((divider5 + divider6) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((divider5 + divider6) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((divider5 + divider6) / 2), 1 + lineiterator + 0.25f, two);
             // The last title is centred between divider6 and 77.
             stringBreak(title7, divider6, 77, out one, out two);
-            printText(  1, ((divider6 + 77) / 2), lineiterator + 0.25f, one);
-            printText(  1, ((divider6 + 77) / 2), 1 + lineiterator + 0.25f, two);
+            printText(  Element.ALIGN_CENTER, ((divider6 + 77) / 2), lineiterator + 0.25f, one);
+            printText(  Element.ALIGN_CENTER, ((divider6 + 77) / 2), 1 + lineiterator + 0.25f, two);
 
             // Advancing by 2.5 matches the taller band, so following rows attach directly below
             // it.
