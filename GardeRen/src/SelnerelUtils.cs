@@ -155,8 +155,8 @@ namespace GardeRen
                         int yy = Convert.ToInt32(sDate.Substring(4, 2));
                         // The pivot is next year's two-digit year. In 2024 it is 25: "010525"
                         // becomes 01-05-2025 and "010526" becomes 01-05-1926.
-                        int today = DateTime.Now.Year + 1 - 2000;
-                        if (yy > today)
+                        int pivotYear = DateTime.Now.Year + 1 - 2000;
+                        if (yy > pivotYear)
                             sDate = sDate.Substring(0, 2) + "-" + sDate.Substring(2, 2) + "-19" + sDate.Substring(4, 2);
                         else
                             sDate = sDate.Substring(0, 2) + "-" + sDate.Substring(2, 2) + "-20" + sDate.Substring(4, 2);
@@ -525,9 +525,9 @@ namespace GardeRen
                 return s;
             else if (s.Length == 10)
             {
-                string s2 = NumOnly(s);
-                if (s2.Length == 10)
-                    return "(" + Left(s2, 3) + ") " + Mid(s2, 3, 3) + "-" + Right(s2, 4);
+                string sDigits = NumOnly(s);
+                if (sDigits.Length == 10)
+                    return "(" + Left(sDigits, 3) + ") " + Mid(sDigits, 3, 3) + "-" + Right(sDigits, 4);
                 else
                     return s;
             }
@@ -542,9 +542,9 @@ namespace GardeRen
                 return s;
             else if (s.Length == 10)
             {
-                string s2 = NumOnly(s);
-                if (s2.Length == 10)
-                    return Left(s2, 3) + "-" + Mid(s2, 3, 3) + "-" + Right(s2, 4);
+                string sDigits = NumOnly(s);
+                if (sDigits.Length == 10)
+                    return Left(sDigits, 3) + "-" + Mid(sDigits, 3, 3) + "-" + Right(sDigits, 4);
                 else
                     return s;
             }
@@ -554,9 +554,9 @@ namespace GardeRen
 
         public static string FormatSSN(string s)
         {
-            string s2 = NumOnly(s);
-            if (s2.Length == 9)
-                return Left(s2, 3) + "-" + Mid(s2, 3, 2) + "-" + Right(s2, 4);
+            string sDigits = NumOnly(s);
+            if (sDigits.Length == 9)
+                return Left(sDigits, 3) + "-" + Mid(sDigits, 3, 2) + "-" + Right(sDigits, 4);
             else
                 return s;
         }
@@ -567,11 +567,11 @@ namespace GardeRen
         /// </summary>
         public static string FormatZip(string s)
         {
-            string s2 = NumOnly(s);
-            if (s2.Length == 9)
-                return Left(s2, 5) + "-" + Right(s2, 4);
+            string sDigits = NumOnly(s);
+            if (sDigits.Length == 9)
+                return Left(sDigits, 5) + "-" + Right(sDigits, 4);
             else
-                return s2;
+                return sDigits;
         }
 
         //Disallows the invalid area numbers.
@@ -585,14 +585,14 @@ namespace GardeRen
             {
                 // Requires the dashed form NNN-NN-NNNN.
                 Regex regSSN = new Regex(@"^\d{3}-\d{2}-\d{4}$"); //Set the regular expression that will only allow 123-12-1234
-                Match b = regSSN.Match(s);
+                Match match = regSSN.Match(s);
                 // Regex.Match never returns null. A non-matching input reaches the range checks
                 // with an empty Value.
-                if (b != null)
+                if (match != null)
                 {
-                    int iAreaNumber = SelnerelUtilExtensions.Left(b.Value, 3).ToInt();
-                    int iGroupNumber = SelnerelUtilExtensions.Mid(b.Value, 4, 2).ToInt();
-                    int iSerialNumber = SelnerelUtilExtensions.Right(b.Value, 4).ToInt();
+                    int iAreaNumber = SelnerelUtilExtensions.Left(match.Value, 3).ToInt();
+                    int iGroupNumber = SelnerelUtilExtensions.Mid(match.Value, 4, 2).ToInt();
+                    int iSerialNumber = SelnerelUtilExtensions.Right(match.Value, 4).ToInt();
                     // Area 000, area 666, areas 900 and above, and serial 0000 are refused. Group
                     // 00 is allowed.
                     if ( ( (iAreaNumber.IsBetween(1, 665) || (iAreaNumber.IsBetween(667, 899))) && (iGroupNumber.IsBetween(0, 99)) && (iSerialNumber.IsBetween(1, 9999))) )
@@ -611,12 +611,12 @@ namespace GardeRen
             else
             {
                 Regex regSSN = new Regex(@"^\d{3}-\d{2}-\d{4}$"); //Set the regular expression that will only allow 123-12-1234
-                Match b = regSSN.Match(s);
-                if (b != null)
+                Match match = regSSN.Match(s);
+                if (match != null)
                 {
-                    int iAreaNumber = SelnerelUtilExtensions.Left(b.Value, 3).ToInt();
-                    int iGroupNumber = SelnerelUtilExtensions.Mid(b.Value, 4, 2).ToInt();
-                    int iSerialNumber = SelnerelUtilExtensions.Right(b.Value, 4).ToInt();
+                    int iAreaNumber = SelnerelUtilExtensions.Left(match.Value, 3).ToInt();
+                    int iGroupNumber = SelnerelUtilExtensions.Mid(match.Value, 4, 2).ToInt();
+                    int iSerialNumber = SelnerelUtilExtensions.Right(match.Value, 4).ToInt();
                     // Group 93 is left out here. SSN_ATIN_ITIN accepts it separately and
                     // classifies it as an ATIN.
                     if ((iAreaNumber.IsBetween(900, 999)) &&
@@ -674,12 +674,12 @@ namespace GardeRen
         {
 
             Regex regSSN = new Regex(@"^\d{3}-\d{2}-\d{4}$"); //Set the regular expression that will only allow 123-12-1234
-            Match b = regSSN.Match(s);
-            if (b != null)
+            Match match = regSSN.Match(s);
+            if (match != null)
             {
-                int iAreaNumber = SelnerelUtilExtensions.Left(b.Value, 3).ToInt();
-                int iGroupNumber = SelnerelUtilExtensions.Mid(b.Value, 4, 2).ToInt();
-                int iSerialNumber = SelnerelUtilExtensions.Right(b.Value, 4).ToInt();
+                int iAreaNumber = SelnerelUtilExtensions.Left(match.Value, 3).ToInt();
+                int iGroupNumber = SelnerelUtilExtensions.Mid(match.Value, 4, 2).ToInt();
+                int iSerialNumber = SelnerelUtilExtensions.Right(match.Value, 4).ToInt();
 
                 if ( ( (iAreaNumber.IsBetween(1, 665) || (iAreaNumber.IsBetween(667, 899))) && (iGroupNumber.IsBetween(0, 99)) && (iSerialNumber.IsBetween(1, 9999))) )
                 {
@@ -774,11 +774,11 @@ namespace GardeRen
         /// </summary>
         public static string FormatEIN(string s)
         {
-            string s2 = NumOnly(s);
-            if (s2.Length == 9)
-                return Left(s2, 2) + "-" + Right(s2, 7);
+            string sDigits = NumOnly(s);
+            if (sDigits.Length == 9)
+                return Left(sDigits, 2) + "-" + Right(sDigits, 7);
             else
-                return s2;
+                return sDigits;
         }
 
         /// <summary>
@@ -1089,14 +1089,14 @@ namespace GardeRen
             // hundredths. For example, EFIN "12345" on Feb 1, 2024 at 14:05:09.437 gives
             // "1234502024032o050944", which is 20 characters.
             string sReturn = "";
-            string sYY;
+            string sToday;
             int jDay;
 
 
             //Enough to ensure 5 digits for the first part.
-            sYY = SystemDate();
-            int i2 = StringToInt(Right(sYY, 4));
-            sReturn = (sEFIN ?? "").PadRight(6, '0') + i2;
+            sToday = SystemDate();
+            int iYear = StringToInt(Right(sToday, 4));
+            sReturn = (sEFIN ?? "").PadRight(6, '0') + iYear;
 
             //JDAY (SubId = 6 digits EFIN plus year, Max of 23 characters)
             jDay = JulianDay();
@@ -1147,8 +1147,8 @@ namespace GardeRen
             //* the previous year.  Subtract the two to get
             //* the Julian Day.
             string sDate = SystemDate();
-            int i2 = StringToInt(Right(sDate, 4)) - 1;
-            return (Days("12-31-" + IntToStr(i2), sDate));
+            int iLastYear = StringToInt(Right(sDate, 4)) - 1;
+            return (Days("12-31-" + IntToStr(iLastYear), sDate));
 
         }
 
@@ -1240,20 +1240,20 @@ namespace GardeRen
             //
 
             //Make sure RTN is formatted correctly.
-            string ssn = NumOnly(sRTN);
+            string sDigits = NumOnly(sRTN);
 
             //If RTN is empty do not check it.
             if (sRTN.IsNullOrEmpty())
                 return true;
 
-            // Only a bare nine-digit string passes. Dashes or spaces make ssn differ from sRTN and
-            // fail the check.
-            if ( SelnerelUtilExtensions.Length(ssn) != 9 || ssn != sRTN )
+            // Only a bare nine-digit string passes. Dashes or spaces make sDigits differ from sRTN
+            // and fail the check.
+            if ( SelnerelUtilExtensions.Length(sDigits) != 9 || sDigits != sRTN )
                 return false;
             else
             {
                 //First two digits must be 01 - 12 OR 21 - 32
-                string sRange = Left(ssn, 2);
+                string sRange = Left(sDigits, 2);
                 // Equal-length digit strings compare lexically in numeric order, so these tests
                 // bound the prefix to 01–12 or 21–32.
                 Boolean b1 = String.Compare(sRange, "01") > 0 || String.Compare(sRange, "01") == 0;
@@ -1268,14 +1268,14 @@ namespace GardeRen
                     int i;
 
                     //Weighting factors: 'ABA-Check'
-                    int[] aDigits = { 3, 7, 1, 3, 7, 1, 3, 7 };
+                    int[] aWeights = { 3, 7, 1, 3, 7, 1, 3, 7 };
 
                     //If RTN # is not valid we must return false.
                     int iSum = 0;
                     for (i = 0; i < 8; i++)
                     {
-                        int i2 = Convert.ToInt32(Mid(ssn, i, 1));
-                        iSum += i2 * aDigits[i];
+                        int iDigit = Convert.ToInt32(Mid(sDigits, i, 1));
+                        iSum += iDigit * aWeights[i];
                     }
                     // This is the amount needed to reach the next multiple of 10. For 011000015,
                     // the weighted sum of the first eight digits is 0+7+1+0+0+0+0+7 = 15, and 20 −
@@ -1286,7 +1286,7 @@ namespace GardeRen
                     if (iSum == 10)
                         iSum = 0;
 
-                    if (iSum != SelnerelUtils.StringToInt(Mid(ssn, 8, 1)))
+                    if (iSum != SelnerelUtils.StringToInt(Mid(sDigits, 8, 1)))
                         return false;
                     else
                         return true;
@@ -1721,10 +1721,10 @@ namespace GardeRen
             if (System.IO.File.Exists(sDataFile))
                 System.IO.File.Delete(sDataFile);
 
-            List<string> l = new List<string>();
-            l.Add(sPDFFileName);
+            List<string> lines = new List<string>();
+            lines.Add(sPDFFileName);
 
-            System.IO.File.WriteAllLines(sDataFile, l);
+            System.IO.File.WriteAllLines(sDataFile, lines);
 
             Process.Start("twpdfviewer.EXE");
         }
@@ -1890,20 +1890,20 @@ namespace GardeRen
             int iH = 0;
             int iT = 0;
             int iO = 0;
-            string[] sOnes2 = new string[11];
+            string[] sTeens = new string[11];
             string[] sTens2 = new string[11];
 
             // Indexed by ones digit + 1, so 10 is at [1] and 19 is at [10].
-            sOnes2[1] = "Ten";
-            sOnes2[2] = "Eleven";
-            sOnes2[3] = "Twelve";
-            sOnes2[4] = "Thirteen";
-            sOnes2[5] = "Fourteen";
-            sOnes2[6] = "Fifteen";
-            sOnes2[7] = "Sixteen";
-            sOnes2[8] = "Seventeen";
-            sOnes2[9] = "Eighteen";
-            sOnes2[10] = "Nineteen";
+            sTeens[1] = "Ten";
+            sTeens[2] = "Eleven";
+            sTeens[3] = "Twelve";
+            sTeens[4] = "Thirteen";
+            sTeens[5] = "Fourteen";
+            sTeens[6] = "Fifteen";
+            sTeens[7] = "Sixteen";
+            sTeens[8] = "Seventeen";
+            sTeens[9] = "Eighteen";
+            sTeens[10] = "Nineteen";
 
             // Indexed by tens digit − 1, so 2 is at [1] ("Twenty").
             sTens2[1] = "Twenty";
@@ -1952,7 +1952,7 @@ namespace GardeRen
                 sTens = "";
                 //* 1-to-20 must be done as single unit. */
                 if (iO >= 0 && iO <= 9)
-                    sOnes = sOnes2[iO + 1];
+                    sOnes = sTeens[iO + 1];
                 else
                     sOnes = "";
             }
@@ -2257,7 +2257,7 @@ namespace GardeRen
         /// </summary>
         private static string ConvertDecimals(string number)
         {
-            string cd = "";
+            string sReturn = "";
             string digit = "";
             string engOne = "";
             for (int i = 0; i < number.Length; i++)
@@ -2271,9 +2271,9 @@ namespace GardeRen
                 {
                     engOne = ones(digit);
                 }
-                cd = cd + " " + engOne;
+                sReturn = sReturn + " " + engOne;
             }
-            return cd;
+            return sReturn;
         }
 
         public static string ReturnYorN(bool b)
@@ -2295,12 +2295,12 @@ namespace GardeRen
             {
                 // "C2" follows the current culture. In en-US, 1234.5 gives "$1,234.50", which
                 // becomes " 1 234 50" before padding. Output longer than 12 characters is not cut.
-                string sReturn = d.ToString("C2");
+                string sCurrency = d.ToString("C2");
                 string sOutput = "";
                 char c;
-                for (int i = 0; i < SelnerelUtilExtensions.Length(sReturn); i++)
+                for (int i = 0; i < SelnerelUtilExtensions.Length(sCurrency); i++)
                 {
-                    c = sReturn[i];
+                    c = sCurrency[i];
                     if (c >= '0' && c <= '9')
                         sOutput += c.ToString();
                     else
@@ -2318,25 +2318,25 @@ namespace GardeRen
         {
             // Each non-digit is replaced by sSub, so the length is preserved only when sSub is one
             // character. A null input gives "".
-            string g = "";
+            string sReturn = "";
             char c;
             for (int i = 0; i < SelnerelUtilExtensions.Length(s); i++)
             {
                 c = s[i];
                 if (c >= '0' && c <= '9')
-                    g += c.ToString();
+                    sReturn += c.ToString();
                 else
-                    g += sSub;
+                    sReturn += sSub;
             }
-            return g;
+            return sReturn;
         }
 
         public static int EmployeeStateCount(List<DataRow> employees)
         {
-            string[] alpha = (from e in employees select e["PAY_STATE"].ToString()).ToArray();
+            string[] states = (from e in employees select e["PAY_STATE"].ToString()).ToArray();
             // Counts distinct PAY_STATE values with the default case-sensitive comparer. DBNull
             // gives "", so all blank states count as one value.
-            HashSet<string> hash = new HashSet<string>(alpha);
+            HashSet<string> hash = new HashSet<string>(states);
             return hash.Count();
         }
 
