@@ -167,9 +167,9 @@ namespace GardeRen
 
         public static string FormatSSN(string s)                   // Formats SSN so it has hyphens after the third and fifth digit
         {
-            string s3 = NumOnly(s);                            // removes non-numeric characters
-            if (s3.Length == 9)
-                return Left(s3, 3) + "-" + Mid(s3, 3, 2) + "-" + Right(s3, 4);
+            string sDigits = NumOnly(s);                            // removes non-numeric characters
+            if (sDigits.Length == 9)
+                return Left(sDigits, 3) + "-" + Mid(sDigits, 3, 2) + "-" + Right(sDigits, 4);
             else return s;                                     // does not change input if it is not 9 digits
         }
 

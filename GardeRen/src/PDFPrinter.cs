@@ -590,13 +590,13 @@ namespace GardeRen
         {
             if (num == 0 && !bPrintZeros)
                 return;
-            string sString = "1234567890";
+            string sSample = "1234567890";
             cb.BeginText();
             // The nested if binds to the else below: the else-if runs only when neither a real
             // non-zero value nor fillAll is set.
             if ((!testing && num != 0) || fillAll)
                 if (testing)
-                    cb.ShowTextAligned(Element.ALIGN_RIGHT, Left(sString, length), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
+                    cb.ShowTextAligned(Element.ALIGN_RIGHT, Left(sSample, length), linewidth * (float)2.5 - (float)3.6 + x * linewidth, docsize.Height - (y) * lineheight - ((2 * lineheight) - (float)2), 0);
                 else
                 {
                     // Left keeps the leading digits, so a value longer than length loses its
