@@ -309,8 +309,7 @@ namespace GardeRen
             }
             else
             {
-                string sRetVal = CharKeep(sIn.ToUpper(), "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789");
-                return (PDFPrinter.Left(sRetVal, length));
+                return (PDFPrinter.Left(CharKeep(sIn.ToUpper(), "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789"), length));
             }
         }
 
@@ -322,8 +321,7 @@ namespace GardeRen
             }
             else
             {
-                string sRetVal = CharKeep(sIn.ToUpper(), "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789" + sKeep);
-                return (PDFPrinter.Left(sRetVal, length));
+                return (PDFPrinter.Left(CharKeep(sIn.ToUpper(), "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789" + sKeep), length));
             }
         }
 

@@ -1799,8 +1799,7 @@ namespace GardeRen
 
             // The outer % 10 turns a sum that is already a multiple of 10 into check digit 0
             // rather than 10.
-            int val = (10 - (sum % 10)) % 10;
-            return val.ToString();
+            return ((10 - (sum % 10)) % 10).ToString();
         }
 
         public static string GetMonth(string sMonth)
@@ -2336,8 +2335,7 @@ namespace GardeRen
             string[] states = (from e in employees select e["PAY_STATE"].ToString()).ToArray();
             // Counts distinct PAY_STATE values with the default case-sensitive comparer. DBNull
             // gives "", so all blank states count as one value.
-            HashSet<string> hash = new HashSet<string>(states);
-            return hash.Count();
+            return new HashSet<string>(states).Count();
         }
 
         //Returns a valid date or an empty string
